@@ -1,0 +1,90 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Webkit;
+using Almetec.CustomRenders;
+using Almetec.Droid.CustomRenderers;
+using Java.Interop;
+using Plugin.CurrentActivity;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(HybridWebView), typeof(HybridWebViewRenderer))]
+namespace Almetec.Droid.CustomRenderers
+{
+    public class HybridWebViewRenderer : WebViewRenderer
+    {
+        const string JavaScriptFunction = "function invokeCSharpAction(data){jsBridge.invokeAction(data);}";
+
+        public HybridWebViewRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
+        {
+            base.OnElementChanged(e);
+
+            if (Control != null && e.NewElement is HybridWebView)
+            {
+                Control.SetWebViewClient(new WebViewTestClient());
+
+                Control.ClearSslPreferences();
+                Control.Settings.SetAppCacheEnabled(false);
+
+                // Use the regular webview settings.
+                Control.Settings.DatabaseEnabled = true;
+                Control.Settings.DomStorageEnabled = true;
+                Control.Settings.AllowFileAccessFromFileURLs = false;
+                Control.Settings.AllowUniversalAccessFromFileURLs = false;
+
+                Control.Settings.CacheMode = CacheModes.NoCache;
+                Control.Settings.AllowContentAccess = true;
+                Control.Settings.AllowFileAccess = true;
+                Control.Settings.JavaScriptEnabled = true;
+
+                CookieManager cookieManager = CookieManager.Instance;
+                cookieManager.SetAcceptCookie(true);
+                cookieManager.SetAcceptThirdPartyCookies(Control, true);
+
+                try
+                {
+                    Control.SetDownloadListener(new DownloadListener());
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex);
+                }
+                if (e.OldElement != null)
+                {
+                    Control.RemoveJavascriptInterface("jsBridge");
+                    
+                }
+                InjectJS(JavaScriptFunction);
+                if (e.NewElement != null)
+                {
+                    var uri = (e.NewElement as HybridWebView).Uri.ToString();
+                    if (uri.StartsWith("http") || uri.StartsWith("https"))
+                    {
+                        Control.LoadUrl(uri);
+                    }
+                    else if (uri.StartsWith("<"))
+                    {
+                        Control.LoadData(uri, "text/html", null);
+                    }
+                    else
+                    {
+                        string fileContent = "<html><body></body></html>";
+                        Control.LoadData(fileContent, "text/html", null);
+                    }
+                }
+            }
+        }
+        void InjectJS(string script)
+        {
+            if (Control != null)
+            {
+                Control.LoadUrl(string.Format("javascript: {0}", script));
+            }
+        }
+    }
+}
