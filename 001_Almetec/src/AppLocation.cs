@@ -1,4 +1,3 @@
-using Almetec.Converters;
 using Xamarin.Forms;
 
 namespace Almetec

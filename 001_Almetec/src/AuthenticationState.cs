@@ -1,11 +1,8 @@
 using Xamarin.Auth;
 using Xamarin.Forms;
-using XamarinSocialAuth.Models;
-using XamarinSocialAuth.Services;
 using Xamarin.Essentials;
 using Almetec.Utilities;
 using Acr.UserDialogs;
-using XamarinSocialAuth;
 using System.Net.Http;
 
 namespace Almetec

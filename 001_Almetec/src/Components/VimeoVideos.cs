@@ -9,6 +9,26 @@ namespace Almetec.Components
     /// Shapes matching the player's config JSON; member names stay lowercase so they match the JSON
     /// keys.
     /// </summary>
+    public class VimeoVideo
+    {
+        public Request request { get; set; }
+    }
+
+    public class Request
+    {
+        public Files files { get; set; }
+    }
+
+    public class Progressive
+    {
+        public int width { get; set; }
+        public string url { get; set; }
+    }
+
+    public class Hls
+    {
+    }
+
     public class Files
     {
         public Hls hls { get; set; }

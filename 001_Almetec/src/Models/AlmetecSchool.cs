@@ -44,17 +44,13 @@ namespace Almetec.Models
         public SchoolAddress address { get; set; }
 
         /// <summary>
-        /// XmlArrayItem has no effect on a property that is not an array or collection, so the
-        /// element is read as a single "menu" holding repeated "menuItem" children.
+        /// The element is read as a single "menu" holding repeated "menuItem" children.
         /// </summary>
-        [XmlArrayItem("menu")]
         public Menu menu { get; set; }
 
         /// <summary>
-        /// As with menu, the single "tab" element holds repeated "tabItem" children and
-        /// XmlArrayItem is not applied.
+        /// As with menu, the single "tab" element holds repeated "tabItem" children.
         /// </summary>
-        [XmlArrayItem("tab")]
         public Tab tab { get; set; }
 
         public SchoolLinks links { get; set; }

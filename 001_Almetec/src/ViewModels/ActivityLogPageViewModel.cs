@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using System.Threading.Tasks;
 using Almetec.Utilities;
 using Almetec.Models;
-using Almetec.Interface;
 using Almetec.BusinessLogic;
 using Almetec.DataAccess;
 

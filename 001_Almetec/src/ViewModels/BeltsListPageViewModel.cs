@@ -178,7 +178,7 @@ namespace Almetec.ViewModels
             }
         }
 
-        public Tab AppTab
+        public Models.Tab AppTab
         {
             get
             {
@@ -195,7 +195,7 @@ namespace Almetec.ViewModels
             {
                 ObservableCollection<Beltitem> objitem = new ObservableCollection<Beltitem>();
                 // Items are shown in the reverse of their stored order.
-                foreach (var item in SchoolsDataSource.Current.BeltItems.Reverse())
+                foreach (var item in Enumerable.Reverse(SchoolsDataSource.Current.BeltItems))
                 {
                     objitem.Add(item);
                 }

@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Almetec.Models;
-using Almetec.Services;
 using System;
 using System.Threading.Tasks;
 
@@ -12,7 +11,6 @@ using Newtonsoft.Json;
 using MvvmHelpers;
 using Almetec.Utilities;
 using System.Net.Http;
-using Almetec.Controls;
 using Plugin.Connectivity;
 
 namespace Almetec.ViewModels

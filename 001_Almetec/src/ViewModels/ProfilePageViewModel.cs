@@ -160,7 +160,7 @@ namespace Almetec.ViewModels
             }
         }
 
-        public Tab AppTab
+        public Models.Tab AppTab
         {
             get
             {

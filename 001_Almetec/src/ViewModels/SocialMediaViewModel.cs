@@ -1,5 +1,4 @@
 using Almetec.Models;
-using Almetec.UI;
 using Almetec.DataAccess;
 using Almetec.Utilities;
 

@@ -504,7 +504,7 @@ namespace Almetec.Views
             // the whole save call whatever the outcome.
             var isSaved = false;
 			UserDialogs.Instance.ShowLoading("Saving Log..", MaskType.Clear);
-            isSaved = await (this.BindingContext as ActivityLogEditPageViewModel).SaveLogFastAsync();
+            isSaved = await (this.BindingContext as ActivityLogEditPageViewModel).SaveLogAsync();
             UserDialogs.Instance.HideLoading();
 			if (isSaved)
 			{

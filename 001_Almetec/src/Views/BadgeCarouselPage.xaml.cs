@@ -7,7 +7,6 @@ using Xamarin.Forms.Maps;
 using Newtonsoft.Json;
 using System.Net.Http;
 using Almetec.ViewModels;
-using Almetec.Events;
 using Almetec.Models;
 
 

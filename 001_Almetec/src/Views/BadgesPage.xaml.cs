@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using System.IO;
 using Almetec.ViewModels;
-using Almetec.Events;
 using Almetec.Models;
 using System.Text.RegularExpressions;
 using Plugin.InAppBilling;

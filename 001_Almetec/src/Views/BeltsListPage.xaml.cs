@@ -635,6 +635,24 @@ namespace Almetec.Views
             await Navigation.PushAsync(new ProfilePage(selSchool, selApp, IsGuest), App.IsAnimationEnabled);
         }
 
+        /// <summary>
+        /// Wires the tab slots to the handlers below, as the sibling pages wire theirs.
+        /// </summary>
+        void AddBottomBarEventHandlers()
+        {
+            var tabs = new (View slot, EventHandler handler)[]
+            {
+                (tabItem1Layout, thumbnav_selection), (tabItem2Layout, thumbnav_selection3), (CenterTabItemLayout, thumbnav_selection4),
+                (tabItem4Layout, thumbnav_selection4b), (tabItem4Image, thumbnav_selection4c), (tabItem5Layout, thumbnav_selection4d)
+            };
+            foreach (var (slot, handler) in tabs)
+            {
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += handler;
+                slot.GestureRecognizers.Add(tap);
+            }
+        }
+
         #region thumb menu patch
         private async void thumbnav_selection(object s, EventArgs e)
         {

@@ -30,6 +30,21 @@ namespace Almetec.Views
             InitializeComponent();
             PrepareItemSource();
         }
+
+        /// <summary>
+        /// One tile per menu item of the program that AppHomePage opened.
+        /// </summary>
+        private void PrepareItemSource()
+        {
+            selApp = SelectedApp;
+            var menuItems = selApp?.school?.menu?.MenuItem;
+            if (menuItems == null)
+                return;
+            foreach (var item in menuItems)
+            {
+                ThumbNavSource.Add(new ThumbNav { Icon = item.Icon, Name = item.Name, DisplayText = item.DisplayText, Link = item.Link, isExternal = item.IsExternal });
+            }
+        }
              
         /// <summary>
         /// Handles a tap on a menu item. Items are matched by Name, ignoring case; an item that
@@ -135,7 +150,7 @@ namespace Almetec.Views
                 else if (!string.IsNullOrEmpty(name) && name.ToLower() == "search")
                 {
                     App.isThumbNavOpen = false;
-                    await Navigation.PushAsync(new Search(null, IsAnimationEnabled: App.IsAnimationEnabled));
+                    await Navigation.PushAsync(new Search(null, App.IsAnimationEnabled));
                 }
                 else if (!string.IsNullOrEmpty(name) && name.ToLower() == "notifications")
                 {

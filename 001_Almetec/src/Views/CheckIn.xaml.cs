@@ -9,6 +9,7 @@ using Almetec.CustomRenders;
 using Xamarin.Essentials;
 using System.Linq;
 using Almetec.Models;
+using Almetec.Dependency;
 namespace Almetec.Views
 {
 	public partial class CheckIn : ContentPage

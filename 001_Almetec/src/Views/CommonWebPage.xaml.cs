@@ -19,10 +19,10 @@ namespace Almetec.Views
         /// sign-up address for the selected app; a null or empty url falls back to the contact
         /// page.
         /// </summary>
-        public CommonWebPage(string url, string title)
+        public CommonWebPage(string url, string pageTitle = "")
         {
             NavigationPage.SetBackButtonTitle(this, string.Empty);
-            Title = title;
+            Title = pageTitle;
             App.isProfileBackClicked = true;
             InitializeComponent();
             if (url == "Registration")

@@ -150,7 +150,7 @@ namespace Almetec.Views
         private void ProfileSelected(object sender, EventArgs e)
         {
             var profile = (BindingContext as ProfileEditPageViewModel).CurrentProfile;
-            var profileName = picker.Items[(sender as Picker).SelectedIndex];
+            var profileName = picker.Items[(sender as Xamarin.Forms.Picker).SelectedIndex];
 
             if (!string.IsNullOrEmpty(profile.loginind1) && profileName.Equals(profile.loginind1))
             {
@@ -405,8 +405,9 @@ namespace Almetec.Views
             return new MemoryStream(imageArray);
         }
 
-        public ProfileEditPage()
+        public ProfileEditPage(Profile profile)
         {
+            BindingContext = new ProfileEditPageViewModel { CurrentProfile = profile };
             InitializeComponent();
 #if __IOS__
 			On<iOS>().SetUseSafeArea(true);

@@ -23,6 +23,17 @@ namespace Almetec.Views
             AddProfileHandlers();
         }
 
+        public ProfilePage(AllSchoolsSchool selectedSchool, AlmetecRoot selectedApp, bool isGuest) : this()
+        {
+            SelectedSchool = selectedSchool;
+            SelectedApp = selectedApp;
+            IsGuest = isGuest;
+            var viewModel = new ProfilePageViewModel { SelectedSchool = selectedSchool, SelectedApp = selectedApp, IsGuest = isGuest };
+            BindingContext = viewModel;
+            if (!isGuest)
+                viewModel.PopulateProfile();
+        }
+
         protected override void OnAppearing()
         {
             base.OnAppearing();

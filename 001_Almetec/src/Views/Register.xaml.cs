@@ -9,7 +9,6 @@ using Almetec.ViewModels;
 using Almetec.Models;
 using Almetec.CustomRenders;
 using MvvmHelpers;
-using Almetec.Exceptions;
 
 namespace Almetec.Views
 {

@@ -1,5 +1,4 @@
 using Acr.UserDialogs;
-using Event.Models;
 using Plugin.Messaging;
 using System;
 using Xamarin.Essentials;

@@ -3,7 +3,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DLToolkit.Forms.Controls;
-using Event.Models;
 using Acr.UserDialogs;
 using System.Linq;
 

@@ -5,10 +5,7 @@ using Almetec.Utilities;
 using Almetec.DataAccess;
 using Acr.UserDialogs;
 
-using Almetec.Models.Response;
-using Almetec.Models.Payment;
 using Almetec.Views;
-using Almetec.Pages.Shop;
 using Rg.Plugins.Popup.Services;
 using System.Threading.Tasks;
 

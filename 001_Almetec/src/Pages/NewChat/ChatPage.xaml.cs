@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
-using Almetec.Converters;
 using Almetec.Dependency;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Almetec.ViewModels;
 using Almetec.Utilities;
-using Almetec.Pages.Login;
 using Plugin.Messaging;
 using Plugin.InAppBilling.Abstractions;
 using Octane.Xam.VideoPlayer;

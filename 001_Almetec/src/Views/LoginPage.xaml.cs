@@ -1,0 +1,65 @@
+using System;
+using Acr.UserDialogs;
+using Almetec.Utilities;
+using Almetec.ViewModels;
+using Xamarin.Auth;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Almetec.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LoginPage : ContentPage
+    {
+        public LoginPage()
+        {
+            InitializeComponent();
+            NavigationPage.SetHasBackButton(this, false);
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            App.CurrentPageName = "loginpage";
+            DependencyService.Get<Dependency.IAnalyticsService>().TrackPageView(Title);
+        }
+
+        /// <summary>
+        /// Signs in, stores the account the other pages read, and opens the program list.
+        /// </summary>
+        async void LoginClicked(object sender, EventArgs e)
+        {
+            var viewModel = (LoginPageViewModel)BindingContext;
+            UserDialogs.Instance.ShowLoading("Signing in...");
+            bool loggedIn = await viewModel.LoginAsync(ClientConfiguration.SchoolId);
+            if (loggedIn)
+            {
+                var account = new Account { Username = viewModel.UserName };
+                account.Properties.Add("first_name", viewModel.SelectedSchoolApps.AllSchools.First ?? "");
+                account.Properties.Add("last_name", viewModel.SelectedSchoolApps.AllSchools.Last ?? "");
+                account.Properties.Add("user_id", viewModel.UserName);
+                account.Properties.Add("user_email", viewModel.UserName);
+                account.Properties.Add("user_pin", viewModel.Password);
+                account.Properties.Add("provider", "almetec");
+                account.Properties.Add("SelectedAppId", "0");
+                account.Properties.Add("SelectedSchoolId", "0");
+                account.Properties.Add("auth_token", await CommonUtility.GetTokenAsync(viewModel.UserName, viewModel.Password));
+                AccountStore.Create().Save(account, ClientConfiguration.SchoolId.ToString());
+                PersistantData.Current.UserAccount = account;
+            }
+            UserDialogs.Instance.HideLoading();
+            if (loggedIn)
+            {
+                App.isGuestUser = false;
+                await Navigation.PushAsync(new AppHomePage(viewModel.SelectedSchoolApps), App.IsAnimationEnabled);
+            }
+        }
+
+        async void GuestClicked(object sender, EventArgs e)
+        {
+            App.isGuestUser = true;
+            var result = await LoginDataSource.Current.LoginSecureAsync(ClientConfiguration.GuestUserName, ClientConfiguration.GuestPassword);
+            await Navigation.PushAsync(new AppHomePage(result.Item1, true), App.IsAnimationEnabled);
+        }
+    }
+}

@@ -1,0 +1,429 @@
+// Stand-in for Java.Interop, Android.Runtime, Java.Lang, Java.Util and Org.Json (parts of Mono.Android):
+// called members only, as the bindings in 003_ComTwilioChat and the files of 002_AlmetecDroid use them.
+// No Java is behind the JNI calls here: every call that would reach Java throws NotSupportedException.
+using System;
+using System.Collections.Generic;
+
+namespace Java.Interop
+{
+    public interface IJavaPeerable : IDisposable
+    {
+    }
+
+    public struct JniObjectReference
+    {
+        public JniObjectReference(IntPtr handle)
+        {
+            Handle = handle;
+        }
+
+        public IntPtr Handle { get; }
+    }
+
+    public struct JniArgumentValue
+    {
+        readonly long value;
+
+        public JniArgumentValue(IntPtr value)
+        {
+            this.value = value.ToInt64();
+        }
+
+        public JniArgumentValue(bool value)
+        {
+            this.value = value ? 1 : 0;
+        }
+
+        public JniArgumentValue(int value)
+        {
+            this.value = value;
+        }
+
+        public JniArgumentValue(long value)
+        {
+            this.value = value;
+        }
+    }
+
+    static class NoJava
+    {
+        public static NotSupportedException Call(string id)
+        {
+            return new NotSupportedException("No Java behind this JNI call in the stand-in: " + id);
+        }
+    }
+
+    public class JniType
+    {
+        public JniObjectReference PeerReference { get; } = new JniObjectReference(IntPtr.Zero);
+    }
+
+    public class JniPeerMembers
+    {
+        public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
+        {
+            JniPeerTypeName = jniPeerTypeName;
+            ManagedPeerType = managedPeerType;
+        }
+
+        public string JniPeerTypeName { get; }
+
+        public Type ManagedPeerType { get; }
+
+        public JniType JniPeerType { get; } = new JniType();
+
+        public JniInstanceMethods InstanceMethods { get; } = new JniInstanceMethods();
+
+        public JniStaticMethods StaticMethods { get; } = new JniStaticMethods();
+
+        public JniInstanceFields InstanceFields { get; } = new JniInstanceFields();
+
+        public JniStaticFields StaticFields { get; } = new JniStaticFields();
+    }
+
+    public unsafe class JniInstanceMethods
+    {
+        public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(declaringType + " " + constructorSignature);
+        }
+
+        public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(constructorSignature);
+        }
+
+        public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+    }
+
+    public unsafe class JniStaticMethods
+    {
+        public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+    }
+
+    public class JniInstanceFields
+    {
+        public long GetInt64Value(string encodedMember, IJavaPeerable self)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+
+        public void SetValue(string encodedMember, IJavaPeerable self, long value)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+    }
+
+    public class JniStaticFields
+    {
+        public JniObjectReference GetObjectValue(string encodedMember)
+        {
+            throw NoJava.Call(encodedMember);
+        }
+    }
+
+    // The generated events keep one listener object (the implementor) per Java object: the first
+    // handler creates and installs it, the last one removed uninstalls it.
+    public static class EventHelper
+    {
+        public static void AddEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor> creator, Action<TInterface> setListener, Action<TImplementor> add)
+            where TImplementor : class, TInterface
+        {
+            TImplementor current = implementor?.Target as TImplementor;
+            if (current == null)
+            {
+                current = creator();
+                implementor = new WeakReference(current);
+                setListener(current);
+            }
+            add(current);
+        }
+
+        public static void RemoveEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor, bool> empty, Action<TInterface> unsetListener, Action<TImplementor> remove)
+            where TImplementor : class, TInterface
+        {
+            TImplementor current = implementor?.Target as TImplementor;
+            if (current == null)
+            {
+                return;
+            }
+            remove(current);
+            if (empty(current))
+            {
+                unsetListener(current);
+                implementor = null;
+            }
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Constructor, AllowMultiple = false)]
+    public sealed class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public RegisterAttribute(string name, string signature, string connector)
+        {
+            Name = name;
+            Signature = signature;
+            Connector = connector;
+        }
+
+        public string Name { get; }
+
+        public string Signature { get; set; }
+
+        public string Connector { get; set; }
+
+        public bool DoNotGenerateAcw { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2,
+    }
+
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+
+    public class XAPeerMembers : Java.Interop.JniPeerMembers
+    {
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType)
+            : base(jniPeerTypeName, managedPeerType)
+        {
+        }
+    }
+
+    public static class JNINativeWrapper
+    {
+        public static Delegate CreateDelegate(Delegate dlg)
+        {
+            return dlg;
+        }
+    }
+
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues()
+        {
+        }
+    }
+
+    public static class JNIEnv
+    {
+        public static IntPtr NewString(string text)
+        {
+            return IntPtr.Zero;
+        }
+
+        public static void DeleteLocalRef(IntPtr handle)
+        {
+        }
+
+        public static string GetString(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle == IntPtr.Zero)
+            {
+                return null;
+            }
+            throw new NotSupportedException("No Java strings in the stand-in.");
+        }
+
+        public static IntPtr ToLocalJniHandle(IJavaObject value)
+        {
+            return value == null ? IntPtr.Zero : value.Handle;
+        }
+
+        public static Array GetArray(IntPtr handle, JniHandleOwnership transfer, Type elementType)
+        {
+            if (handle == IntPtr.Zero)
+            {
+                return null;
+            }
+            throw new NotSupportedException("No Java arrays in the stand-in.");
+        }
+    }
+
+    public static class JavaList<T>
+    {
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle == IntPtr.Zero)
+            {
+                return null;
+            }
+            throw new NotSupportedException("No Java lists in the stand-in.");
+        }
+    }
+
+    public static class JavaDictionary<TKey, TValue>
+    {
+        public static IntPtr ToLocalJniHandle(IDictionary<TKey, TValue> dictionary)
+        {
+            return IntPtr.Zero;
+        }
+    }
+}
+
+namespace Java.Lang
+{
+    using Android.Runtime;
+    using Java.Interop;
+
+    public class Object : IJavaObject, IJavaPeerable
+    {
+        object managedValue;
+
+        public Object()
+        {
+        }
+
+        public Object(IntPtr handle, JniHandleOwnership transfer)
+        {
+            Handle = handle;
+        }
+
+        public IntPtr Handle { get; private set; }
+
+        public virtual JniPeerMembers JniPeerMembers
+        {
+            get { return null; }
+        }
+
+        protected virtual IntPtr ThresholdClass
+        {
+            get { return IntPtr.Zero; }
+        }
+
+        protected virtual Type ThresholdType
+        {
+            get { return GetType(); }
+        }
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            Handle = value;
+        }
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer)
+            where T : class, IJavaObject
+        {
+            if (handle == IntPtr.Zero)
+            {
+                return null;
+            }
+            throw new NotSupportedException("No Java objects in the stand-in.");
+        }
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)
+            where T : class, IJavaObject
+        {
+            return GetObject<T>(handle, transfer);
+        }
+
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new Object { managedValue = value };
+        }
+
+        public override string ToString()
+        {
+            return managedValue != null ? managedValue.ToString() : base.ToString();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+
+    public abstract class Enum : Object
+    {
+        protected Enum(IntPtr handle, JniHandleOwnership transfer)
+            : base(handle, transfer)
+        {
+        }
+    }
+
+    public sealed class Long : Object
+    {
+    }
+}
+
+namespace Java.Util
+{
+    public class Date : Java.Lang.Object
+    {
+    }
+}
+
+namespace Org.Json
+{
+    public class JSONObject : Java.Lang.Object
+    {
+    }
+}

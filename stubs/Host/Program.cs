@@ -1,0 +1,32 @@
+// Host stand-in: the start command. Starts the backend replacement and the app, prints the first
+// page; given a user and PIN it logs in and prints the page that follows.
+using System;
+using System.Threading.Tasks;
+using Almetec.Views;
+using Xamarin.Forms;
+
+namespace Almetec.Host
+{
+    public static class Program
+    {
+        public static async Task Main(string[] args)
+        {
+            string url = Environment.GetEnvironmentVariable("ALMETEC_BACKEND_URL") ?? "http://127.0.0.1:5080";
+            var backend = AndroidHost.StartBackend(url);
+            AndroidHost.LaunchApp();
+            AndroidHost.WaitFor(() => AndroidHost.VisibleTexts(AndroidHost.CurrentPage).Count > 0, 3000);
+            Console.WriteLine(AndroidHost.Describe(AndroidHost.CurrentPage));
+            if (args.Length == 2 && AndroidHost.CurrentPage is LoginPage login)
+            {
+                login.FindByName<Entry>("userName").Text = args[0];
+                login.FindByName<Entry>("password").Text = args[1];
+                login.FindByName<Button>("loginButton").SendClicked();
+                AndroidHost.WaitFor(() => AndroidHost.CurrentPage != login || !string.IsNullOrEmpty(login.FindByName<Label>("errorText").Text));
+                AndroidHost.WaitFor(() => AndroidHost.VisibleTexts(AndroidHost.CurrentPage).Count > 0, 3000);
+                Console.WriteLine();
+                Console.WriteLine(AndroidHost.Describe(AndroidHost.CurrentPage));
+            }
+            await backend.StopAsync();
+        }
+    }
+}
