@@ -267,9 +267,10 @@ namespace Almetec.Backend
         {
             var user = store.Authenticate(Q(q, "username"), Q(q, "password"));
             if (user == null) return Text(InvalidLoginText);
+            // With no program chosen yet (appid 0) the account's profile is answered without
+            // program details.
             var program = store.FindProgram(QInt(q, "appid") ?? 0);
-            if (program == null) return Text("Invalid program.");
-            if (!store.HasAccess(user, program))
+            if (program != null && !store.HasAccess(user, program))
             {
                 // >= 100 characters and containing UserProfile/ActivateSubscription: the app shows it as is.
                 return Text($"Your subscription to the {program.AppName} of {store.School.SchoolName} is not active. " +
@@ -298,9 +299,9 @@ namespace Almetec.Backend
                 Pair("username", user.UserName);
                 Pair("firstname", name);
                 Pair("school", store.School.SchoolName);
-                Pair("app", program.AppName);
-                Pair("appcode", program.AppCode);
-                Pair("substype", store.SubscriptionType(user, program));
+                Pair("app", program?.AppName);
+                Pair("appcode", program?.AppCode);
+                Pair("substype", program == null ? "" : store.SubscriptionType(user, program));
                 Pair("isactive", "1");
                 Pair("userprofileid", user.Id.ToString());
                 Pair("usertype", string.IsNullOrEmpty(user.UserType) ? (user.IsGuest ? "G" : "P") : user.UserType);
@@ -308,13 +309,13 @@ namespace Almetec.Backend
                 foreach (var f in user.Family.Take(5))
                 {
                     n++;
-                    int rank = f.Ranks != null && f.Ranks.TryGetValue(program.AppId.ToString(), out var r) ? r : 1;
+                    int rank = f.Ranks != null && f.Ranks.TryGetValue(program?.AppId.ToString() ?? "", out var r) ? r : 1;
                     Pair("loginind" + n, f.LoginId);
                     Pair("pin" + n, f.Pin);
                     Pair("firstname" + n, f.First);
                     Pair("lastname" + n, f.Last);
                     Pair("adultorkid" + n, f.AdultOrKid);
-                    Pair("beltrank" + n, program.BeltNameForRank(rank));
+                    Pair("beltrank" + n, program?.BeltNameForRank(rank));
                     Pair("avatarid" + n, f.AvatarId);
                 }
             }

@@ -111,6 +111,22 @@ namespace Xamarin.Essentials
             return Read(key) ?? defaultValue;
         }
 
+        // A named store of its own: its keys never meet the default store's.
+        public static string Get(string key, string defaultValue, string sharedName)
+        {
+            return Get(sharedName + "/" + key, defaultValue);
+        }
+
+        public static void Set(string key, string value, string sharedName)
+        {
+            Set(sharedName + "/" + key, value);
+        }
+
+        public static void Remove(string key, string sharedName)
+        {
+            Remove(sharedName + "/" + key);
+        }
+
         public static bool Get(string key, bool defaultValue)
         {
             bool value;

@@ -33,7 +33,11 @@ namespace Almetec.Tests
         /// </summary>
         public void LaunchNew()
         {
+            Ui.Dialogs.Shown.Clear();
+            Ui.Dialogs.ConfirmAnswer = config => true;
             Preferences.Clear();
+            App.isFirstLaunch = true;
+            App.isInitialLaunch = true;
             File.Delete(AccountStore.FilePath);
             AndroidHost.LaunchApp();
         }

@@ -8,25 +8,27 @@ using Xamarin.Essentials;
 namespace Almetec.Utilities
 {
     /// <summary>
-    /// Settings and the signed-in account, kept in the device preferences so they survive a
-    /// restart of the app. A missing setting reads as an empty string.
+    /// Settings and the signed-in account, kept in a preferences store of their own so they survive
+    /// a restart of the app. A missing setting reads as an empty string.
     /// </summary>
     public class PersistantData : SingletonBase<PersistantData>
     {
+        private const string Store = "settings";
+
         public Task SaveSettings(string key, string value)
         {
-            Preferences.Set(key, value ?? "");
+            Preferences.Set(key, value ?? "", Store);
             return Task.CompletedTask;
         }
 
         public void DeleteSettings(string key)
         {
-            Preferences.Remove(key);
+            Preferences.Remove(key, Store);
         }
 
         public string GetSettings(string key)
         {
-            return Preferences.Get(key, "");
+            return Preferences.Get(key, "", Store);
         }
 
         /// <summary>

@@ -1,0 +1,58 @@
+using System.Linq;
+using Acr.UserDialogs;
+using Almetec.Host;
+using Almetec.Views;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almetec.Tests
+{
+    /// <summary>
+    /// What a user does on the screen, done through the pages' own controls.
+    /// </summary>
+    public static class Ui
+    {
+        public static UserDialogsImpl Dialogs => (UserDialogsImpl)UserDialogs.Instance;
+
+        public static INavigation Navigation => Application.Current.MainPage.Navigation;
+
+        public static LoginPage LogIn(string user, string pin)
+        {
+            var login = Assert.IsType<LoginPage>(AndroidHost.CurrentPage);
+            login.FindByName<Entry>("userName").Text = user;
+            login.FindByName<Entry>("password").Text = pin;
+            login.FindByName<Button>("loginButton").SendClicked();
+            return login;
+        }
+
+        /// <summary>
+        /// Waits for a page of this type on top of the navigation stack (modal pages aside).
+        /// </summary>
+        public static T WaitForPage<T>() where T : Page
+        {
+            Assert.True(AndroidHost.WaitFor(() => Navigation.NavigationStack.LastOrDefault() is T), "no " + typeof(T).Name);
+            return (T)Navigation.NavigationStack.Last();
+        }
+
+        public static AppHomePage WaitForPrograms()
+        {
+            var home = WaitForPage<AppHomePage>();
+            Assert.True(AndroidHost.WaitFor(() => home.FindByName<ListView>("appListView").ItemsSource?.Cast<object>().Any() == true));
+            return home;
+        }
+
+        public static void CloseModals()
+        {
+            while (Navigation.ModalStack.Count > 0)
+                Navigation.PopModalAsync().Wait();
+        }
+
+        /// <summary>
+        /// A tap on the row showing this item, as the list's renderer reports it.
+        /// </summary>
+        public static void TapRow(ListView list, object item)
+        {
+            list.NotifyRowTapped(list.ItemsSource.Cast<object>().ToList().IndexOf(item));
+        }
+    }
+}
