@@ -125,5 +125,19 @@ namespace Almetec.Tests
             }
             Assert.Equal(new[] { false, false, true, true, false }, prompted);
         }
+        [Fact]
+        public void LogoutWithoutRememberingClearsTheSavedLogin()
+        {
+            app.LaunchNew();
+            Ui.Dialogs.ConfirmAnswer = config => false;
+            Ui.LogIn("jane@example.com", "1234");
+            var home = Ui.WaitForPrograms();
+
+            ((IMenuItemController)home.ToolbarItems.Single(t => t.Text == "Logout")).Activate();
+
+            Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Last() is LoginPage));
+            Assert.Contains("Do you want to remember saved user name and password ?", Ui.Dialogs.Shown);
+            Assert.Equal("", Utilities.PersistantData.Current.UserAccount?.Properties["user_id"] ?? "");
+        }
     }
 }
