@@ -139,5 +139,24 @@ namespace Almetec.Tests
             Assert.Contains("Do you want to remember saved user name and password ?", Ui.Dialogs.Shown);
             Assert.Equal("", Utilities.PersistantData.Current.UserAccount?.Properties["user_id"] ?? "");
         }
+        [Fact]
+        public void BeltOpensItsSkillsAndASkillItsItems()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var belts = OpenProgram(Ui.WaitForPrograms(), "Kids Program");
+            var beltsModel = (BeltsListPageViewModel)belts.BindingContext;
+            Assert.True(AndroidHost.WaitFor(() => beltsModel.Belts != null));
+
+            var white = beltsModel.Belts.Single(b => b.name == "White Belt");
+            belts.FindByName<FlowListView>("template1").FlowPerformTap(white);
+            var details = Ui.WaitForPage<BeltItemDetailsPage>();
+            var skill = white.skills.First();
+            details.FindByName<ListView>("template1").SelectedItem = skill;
+
+            // Like the belts, skill items are listed in the reverse of their stored order.
+            var items = Ui.WaitForPage<SkillItemsPage>();
+            Assert.Equal(skill.skillitem.Reverse().Select(i => i.name), ((SkillItemsPageViewModel)items.BindingContext).SkillItems.Select(i => i.name));
+        }
     }
 }

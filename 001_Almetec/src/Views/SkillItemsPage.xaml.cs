@@ -87,14 +87,13 @@ namespace Almetec.Views
             IsGuest = isGuest;
             selSchool = selectedSchool;
             selApp = selectedApp;
-            // The list starts hidden so OnAppearing can choose between animating it and navigating
-            // straight past it.
-            skillItemsListView.IsVisible = false;
-
             // The template name is lowercased, so matching is case-insensitive. It must be set
             // before SetTemplates reads it.
             currentTemplate = selectedApp.school.app.template.ToLower();
             SetTemplates();
+            // The list starts hidden so OnAppearing can choose between animating it and navigating
+            // straight past it.
+            skillItemsListView.IsVisible = false;
             BindingContext = new SkillItemsPageViewModel
             {
                 SelectedSkills = skills
