@@ -7,6 +7,7 @@ using Almetec.Pages.Authentication;
 using Almetec.ViewModels;
 using Almetec.Views;
 using DLToolkit.Forms.Controls;
+using FormsVideoLibrary;
 using Xamarin.Forms;
 using Xunit;
 
@@ -140,7 +141,7 @@ namespace Almetec.Tests
             Assert.Equal("", Utilities.PersistantData.Current.UserAccount?.Properties["user_id"] ?? "");
         }
         [Fact]
-        public void BeltOpensItsSkillsAndASkillItsItems()
+        public void BeltSkillAndSkillItemLeadToTheItemsVideo()
         {
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
@@ -157,6 +158,12 @@ namespace Almetec.Tests
             // Like the belts, skill items are listed in the reverse of their stored order.
             var items = Ui.WaitForPage<SkillItemsPage>();
             Assert.Equal(skill.skillitem.Reverse().Select(i => i.name), ((SkillItemsPageViewModel)items.BindingContext).SkillItems.Select(i => i.name));
+
+            var item = skill.skillitem.First();
+            items.FindByName<ListView>("template1").SelectedItem = item;
+            var player = Ui.WaitForPage<VideoPlayerPage>().FindByName<VideoPlayer>("vedioPlayer");
+            Assert.True(AndroidHost.WaitFor(() => player.Source is UriVideoSource));
+            Assert.Equal(item.videos.First().url, ((UriVideoSource)player.Source).Uri);
         }
     }
 }
