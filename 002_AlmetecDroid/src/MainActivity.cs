@@ -32,6 +32,7 @@ namespace Almetec.Droid
             DependencyService.Register<IOrientationHandler, OrientationHandler>();
             DependencyService.Register<IPlatformSpecific, PlatformSpecific>();
             DependencyService.Register<IGetThumbnail, GetThumbnail>();
+            DependencyService.Register<IAudio, AudioService>();
 
             DependencyService.Get<IAnalyticsService>().AnalyticsInit();
 

@@ -491,6 +491,48 @@ namespace Android.Media
             return null;
         }
     }
+
+    // No sound here: the player keeps its state (source, playing, released) for a host or test.
+    public class MediaPlayer : Java.Lang.Object
+    {
+        public string DataSource { get; private set; }
+
+        public bool IsPlaying { get; private set; }
+
+        public bool IsReleased { get; private set; }
+
+        public event EventHandler Prepared;
+
+        public void SetDataSource(string path)
+        {
+            DataSource = path;
+        }
+
+        public void PrepareAsync()
+        {
+            Prepared?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Start()
+        {
+            IsPlaying = true;
+        }
+
+        public void Pause()
+        {
+            IsPlaying = false;
+        }
+
+        public void Stop()
+        {
+            IsPlaying = false;
+        }
+
+        public void Release()
+        {
+            IsReleased = true;
+        }
+    }
 }
 
 namespace Android.Views

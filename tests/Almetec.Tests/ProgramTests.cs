@@ -164,6 +164,10 @@ namespace Almetec.Tests
             var player = Ui.WaitForPage<VideoPlayerPage>().FindByName<VideoPlayer>("vedioPlayer");
             Assert.True(AndroidHost.WaitFor(() => player.Source is UriVideoSource));
             Assert.Equal(item.videos.First().url, ((UriVideoSource)player.Source).Uri);
+
+            // Leaving the player stops Android's audio through IAudio.
+            Ui.Navigation.PopAsync().Wait();
+            Ui.WaitForPage<SkillItemsPage>();
         }
     }
 }
