@@ -76,9 +76,7 @@ namespace Almetec.Host
         /// </summary>
         public static string Describe(Page page)
         {
-            var lines = new List<string> { $"{page.GetType().Name}: {page.Title}" };
-            if (page is ContentPage content && content.Content != null)
-                CollectTexts(content.Content, lines, "  ");
+            var lines = VisibleTexts(page).Select(text => "  " + text).Prepend($"{page.GetType().Name}: {page.Title}");
             return string.Join(Environment.NewLine, lines);
         }
 
