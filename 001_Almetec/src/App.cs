@@ -1,4 +1,6 @@
+using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Almetec.Models;
 using Almetec.Utilities;
 using Almetec.ViewModels;
@@ -27,7 +29,10 @@ namespace Almetec
         public static bool isAwake = true;
         public static string RequestedDeepLinkPage = "";
         public static string RegistrationUrl = "";
-        public static string AppLinkUri = "";
+        /// <summary>
+        /// A video's app link is this base followed by the video's asset id.
+        /// </summary>
+        public static string AppLinkUri = "https://app.example/videos?AssetId=";
         public static Xamarin.Essentials.Location location;
         public static ObservableCollection<ChatMessage> Messages = new ObservableCollection<ChatMessage>();
         public static BeltsListPageViewModel beltsListPageViewModel;
@@ -42,6 +47,16 @@ namespace Almetec
                 MainPage = new NavigationPage(new AppHomePage(null));
             else
                 MainPage = new NavigationPage(new LoginPage());
+        }
+
+        /// <summary>
+        /// BeltsListPage opens the link when it next appears: a video link keeps its
+        /// "AssetId=&lt;id&gt;" query, any other link is named by its last path segment (e.g. "Messages").
+        /// </summary>
+        protected override void OnAppLinkRequestReceived(Uri uri)
+        {
+            RequestedDeepLinkPage = uri.Query.Contains("AssetId=") ? uri.Query : uri.Segments.Last().Trim('/');
+            base.OnAppLinkRequestReceived(uri);
         }
 
         protected override void OnStart()

@@ -1,6 +1,9 @@
+using System.Collections.ObjectModel;
 using System.Linq;
 using Acr.UserDialogs;
 using Almetec.Host;
+using Almetec.Models;
+using Almetec.ViewModels;
 using Almetec.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -39,6 +42,29 @@ namespace Almetec.Tests
             var home = WaitForPage<AppHomePage>();
             Assert.True(AndroidHost.WaitFor(() => home.FindByName<ListView>("appListView").ItemsSource?.Cast<object>().Any() == true));
             return home;
+        }
+
+        /// <summary>
+        /// Taps the program; the first-launch tour, if it shows, is closed unless asked to stay.
+        /// </summary>
+        public static BeltsListPage OpenProgram(AppHomePage home, string name, bool keepTour = false)
+        {
+            var list = home.FindByName<ListView>("appListView");
+            TapRow(list, list.ItemsSource.Cast<AllSchoolsSchool>().Single(p => p.AppName == name));
+            var belts = WaitForPage<BeltsListPage>();
+            if (!keepTour)
+                CloseModals();
+            return belts;
+        }
+
+        /// <summary>
+        /// The belts the list shows, once they have loaded.
+        /// </summary>
+        public static ObservableCollection<Beltitem> Belts(BeltsListPage page)
+        {
+            var viewModel = (BeltsListPageViewModel)page.BindingContext;
+            Assert.True(AndroidHost.WaitFor(() => viewModel.Belts != null));
+            return viewModel.Belts;
         }
 
         public static void CloseModals()
