@@ -707,9 +707,31 @@ namespace Android.Webkit
         {
         }
 
+        public bool IsStopped { get; private set; }
+
+        // Nothing is fetched here; the client hears the page start and, unless it stops the
+        // load, finish, as a real load would tell it.
+        // Every address any web view was asked to load, in order.
+        public static List<string> AllLoadedUrls { get; } = new List<string>();
+
         public void LoadUrl(string url)
         {
             LoadedUrls.Add(url);
+            lock (AllLoadedUrls)
+            {
+                AllLoadedUrls.Add(url);
+            }
+            IsStopped = false;
+            WebViewClient?.OnPageStarted(this, url, null);
+            if (!IsStopped)
+            {
+                WebViewClient?.OnPageFinished(this, url);
+            }
+        }
+
+        public void StopLoading()
+        {
+            IsStopped = true;
         }
 
         public void LoadData(string data, string mimeType, string encoding)

@@ -47,6 +47,7 @@ namespace Xamarin.Forms
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, HeadlessSystemResources>();
             DependencyService.Register<IDeserializer, HeadlessPropertiesStore>();
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, OnAlert);
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, Page.ActionSheetSignalName, OnActionSheet);
             IsInitialized = true;
@@ -144,8 +145,7 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    // Not created by anything here (no renderer runs); a host or test may create one and call
-    // SetElement to see what it does to its native WebView.
+    // Created for each web view of a shown page (the registered renderer, else this one).
     public class WebViewRenderer : global::Android.Views.ViewGroup
     {
         public WebViewRenderer(Context context)
@@ -160,8 +160,22 @@ namespace Xamarin.Forms.Platform.Android
         public void SetElement(WebView element)
         {
             WebView old = Element;
+            if (old != null)
+            {
+                old.PropertyChanged -= OnElementPropertyChanged;
+            }
             Element = element;
+            element.PropertyChanged += OnElementPropertyChanged;
             OnElementChanged(new ElementChangedEventArgs<WebView>(old, element));
+        }
+
+        // A new Source is loaded, as Forms' renderer does.
+        void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == WebView.SourceProperty.PropertyName && Element.Source is UrlWebViewSource source)
+            {
+                Control?.LoadUrl(source.Url);
+            }
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<WebView> e)
@@ -169,8 +183,40 @@ namespace Xamarin.Forms.Platform.Android
             if (Control == null && e.NewElement != null)
             {
                 Control = new global::Android.Webkit.WebView(Context);
-                Control.SetWebViewClient(new global::Android.Webkit.WebViewClient());
+                Control.SetWebViewClient(new FormsWebViewClient(this));
+                if (e.NewElement.Source is UrlWebViewSource source)
+                {
+                    Control.LoadUrl(source.Url);
+                }
             }
+        }
+    }
+
+    // Tells the element about each load: Navigating when a page starts (a cancel stops the load),
+    // Navigated when it finishes.
+    public class FormsWebViewClient : global::Android.Webkit.WebViewClient
+    {
+        readonly WebViewRenderer renderer;
+
+        public FormsWebViewClient(WebViewRenderer renderer)
+        {
+            this.renderer = renderer;
+        }
+
+        public override void OnPageStarted(global::Android.Webkit.WebView view, string url, global::Android.Graphics.Bitmap favicon)
+        {
+            var args = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
+            ((IWebViewController)renderer.Element).SendNavigating(args);
+            if (args.Cancel)
+            {
+                view.StopLoading();
+            }
+        }
+
+        public override void OnPageFinished(global::Android.Webkit.WebView view, string url)
+        {
+            var args = new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success);
+            ((IWebViewController)renderer.Element).SendNavigated(args);
         }
     }
 

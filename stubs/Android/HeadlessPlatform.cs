@@ -5,8 +5,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -350,6 +352,26 @@ namespace Xamarin.Forms.Platform.Android
         {
             ((IVisualElementController)page).IsPlatformEnabled = true;
             ((IPageController)page).SendAppearing();
+            RenderWebViews(page);
+        }
+
+        // The renderer's part for web views: each one of a shown page gets its renderer once,
+        // which loads its address.
+        static readonly ConditionalWeakTable<WebView, WebViewRenderer> renderers = new ConditionalWeakTable<WebView, WebViewRenderer>();
+
+        static void RenderWebViews(Element element)
+        {
+            if (element is WebView webView && !renderers.TryGetValue(webView, out _))
+            {
+                Type type = Registrar.Registered.GetHandlerType(webView.GetType()) ?? typeof(WebViewRenderer);
+                var renderer = (WebViewRenderer)Activator.CreateInstance(type, Forms.Context);
+                renderers.Add(webView, renderer);
+                renderer.SetElement(webView);
+            }
+            foreach (Element child in ((IElementController)element).LogicalChildren.ToList())
+            {
+                RenderWebViews(child);
+            }
         }
 
         static void Refresh()

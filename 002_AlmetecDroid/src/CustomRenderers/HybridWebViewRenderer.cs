@@ -26,7 +26,7 @@ namespace Almetec.Droid.CustomRenderers
 
             if (Control != null && e.NewElement is HybridWebView)
             {
-                Control.SetWebViewClient(new WebViewTestClient());
+                Control.SetWebViewClient(new WebViewTestClient(this));
 
                 Control.ClearSslPreferences();
                 Control.Settings.SetAppCacheEnabled(false);

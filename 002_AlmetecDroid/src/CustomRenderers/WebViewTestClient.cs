@@ -2,11 +2,16 @@ using Android.Graphics;
 using Android.Net.Http;
 using Android.Webkit;
 using System;
+using Xamarin.Forms.Platform.Android;
 
 namespace Almetec.Droid.CustomRenderers
 {
-    public class WebViewTestClient : WebViewClient
+    public class WebViewTestClient : FormsWebViewClient
     {
+        public WebViewTestClient(WebViewRenderer renderer) : base(renderer)
+        {
+        }
+
         public override void OnPageStarted(Android.Webkit.WebView view, string url, Bitmap favicon)
         {
             const string CookieScript = "!function(e){var " +

@@ -1,0 +1,91 @@
+using System.Linq;
+using Almetec.Host;
+using Almetec.Pages.NewChat;
+using Almetec.Views;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almetec.Tests
+{
+    [Collection("app")]
+    public class WebTests
+    {
+        private readonly AppFixture app;
+
+        public WebTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        private static void TapMenuTile(Page page, string tile)
+        {
+            var menu = page.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
+            Ui.TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == tile));
+        }
+
+        private SocialMedia OpenAdultProgram()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var list = Ui.WaitForPrograms().FindByName<ListView>("appListView");
+            Ui.TapRow(list, list.ItemsSource.Cast<Models.AllSchoolsSchool>().Single(p => p.AppName == "Adult Program"));
+            var feed = Ui.WaitForPage<SocialMedia>();
+            Ui.CloseModals();
+            return feed;
+        }
+
+        [Fact]
+        public void PageThatAsksToLogInTakesTheUserBackToTheStart()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
+
+            TapMenuTile(belts, "portal");
+
+            Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Count == 1));
+            Assert.IsType<LoginPage>(Ui.Navigation.NavigationStack.Single());
+            Assert.True(App.isLogoutClicked);
+        }
+
+        [Fact]
+        public void ExternalLinkTileGoesToTheLauncherNotToAPage()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
+            int opened = Launcher.Opened.Count;
+
+            TapMenuTile(belts, "website");
+
+            Assert.True(AndroidHost.WaitFor(() => Launcher.Opened.Count > opened));
+            Assert.Equal("https://school.example/", Launcher.Opened.Last().ToString());
+            Assert.Same(belts, Ui.Navigation.NavigationStack.Last());
+        }
+
+        [Fact]
+        public void FeedLandingPageShowsTheProgramsFeed()
+        {
+            var feed = OpenAdultProgram();
+
+            Assert.Contains("https://feed.example/school/1142/adults", Android.Webkit.WebView.AllLoadedUrls);
+            Assert.Same(feed, Ui.Navigation.NavigationStack.Last());
+        }
+
+        [Fact]
+        public void ChatTabOpensTheWebChatAndAGroupNamesTheTitleBar()
+        {
+            var feed = OpenAdultProgram();
+            var chatTab = feed.FindByName<StackLayout>("tabItem2Layout");
+
+            ((TapGestureRecognizer)chatTab.GestureRecognizers.Single()).SendTapped(chatTab);
+
+            var chat = Ui.WaitForPage<ChatPage>();
+            Assert.EndsWith("/chat", Android.Webkit.WebView.AllLoadedUrls.Last());
+            chat.FindByName<WebView>("webview").Source = "https://events.schoolportal.example/school/1142/group/Adult%20Class?tab=1";
+            var titleBar = (StackLayout)NavigationPage.GetTitleView(chat);
+            Assert.Equal("Adult Class", titleBar.Children.OfType<Label>().Single().Text);
+        }
+    }
+}
