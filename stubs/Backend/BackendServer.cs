@@ -1,7 +1,10 @@
-// Backend replacement: stands in for the school's web API (ENDPOINTS.md E01-E07, E24, E25), written
-// from the app's own callers. An ASP.NET Core minimal API on 127.0.0.1: it checks PINs, computes every
-// answer from the seeded data in BackendStore, and answers in the formats the app parses (JSON, XML,
-// or raw text that is never JSON-quoted).
+// Backend replacement: stands in for the school's web API (ENDPOINTS.md E01-E07, E24, E25 here; the
+// member calls E08-E18 in BackendServer.Members.cs; the school calls E19-E23, E26, E29-E32 in
+// BackendServer.School.cs), written from the app's own callers. An ASP.NET Core minimal API on
+// 127.0.0.1: it checks PINs, computes every answer from the seeded data in BackendStore and from what
+// the app wrote, and answers in the formats the app parses (JSON, XML, or raw text that is never
+// JSON-quoted). Event purchases go through a payment stand-in that declines every charge until a test
+// sets BackendServer.GetStore(app).Payments.AcceptCharges = true.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +21,7 @@ using Microsoft.Extensions.Logging;
 
 namespace Almetec.Backend
 {
-    public static class BackendServer
+    public static partial class BackendServer
     {
         public const string ApiPrefix = "/api/v44";
         public const string InvalidLoginText = "Invalid username or PIN";
@@ -72,6 +75,9 @@ namespace Almetec.Backend
             app.MapGet(ApiPrefix + "/UpdateUserProfile", (HttpRequest req) => UpdateUserProfile(req.Query, store));
             // E24 create an account (query sent without any encoding).
             app.MapGet(ApiPrefix + "/CreateNewUser", (HttpRequest req) => CreateNewUser(req, store));
+
+            MapMemberEndpoints(app, store);
+            MapSchoolEndpoints(app, store);
         }
 
         // ------------------------------------------------------------------ helpers
@@ -276,6 +282,8 @@ namespace Almetec.Backend
                 return Text($"Your subscription to the {program.AppName} of {store.School.SchoolName} is not active. " +
                             $"Please activate it at {store.School.SubscriptionLink}?appId={program.AppId} and then sign in again.");
             }
+            // GetProfileInfo (E08) answers for the program opened last.
+            lock (store.Sync) user.SelectedAppId = program?.AppId ?? 0;
             return Text(ProfileText(store, user, program));
         }
 

@@ -1,6 +1,8 @@
 // Backend replacement: stands in for the school's web API. This file is its data: the school, its
 // programs (with their curriculum XML) and the users, read from the seed files under data/ and then
 // kept in memory for the life of the process (what the app writes is never written back to the files).
+// The member data (journal, badges, messages, check-ins) is in BackendStore.Members.cs, the school
+// data (locations, events, payments, broadcasts, chat, feed posts) in BackendStore.School.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,6 +51,8 @@ namespace Almetec.Backend
         public string ProductIdYearly { get; internal set; }
         /// <summary>Belt names in rank order (rank 1 first).</summary>
         public IReadOnlyList<string> BeltNames { get; internal set; }
+        /// <summary>The program's &lt;activities&gt; in document order (the rows of the practice log).</summary>
+        public IReadOnlyList<ActivityRecord> Activities { get; internal set; }
 
         public bool IsFree => !IsSubscriptionRequired;
 
@@ -58,6 +62,23 @@ namespace Almetec.Backend
             if (BeltNames == null || BeltNames.Count == 0) return "";
             return BeltNames[Math.Min(Math.Max(rank, 1), BeltNames.Count) - 1];
         }
+
+        /// <summary>Rank (1-based) of the belt with that name, or null when the program has no such belt.</summary>
+        public int? RankOfBelt(string beltName)
+        {
+            if (string.IsNullOrWhiteSpace(beltName) || BeltNames == null) return null;
+            for (int i = 0; i < BeltNames.Count; i++)
+                if (string.Equals(BeltNames[i], beltName.Trim(), StringComparison.OrdinalIgnoreCase)) return i + 1;
+            return null;
+        }
+    }
+
+    /// <summary>One &lt;activities name desc target&gt; of a program; Target is minutes per month.</summary>
+    public sealed class ActivityRecord
+    {
+        public string Name { get; set; }
+        public string Desc { get; set; }
+        public int Target { get; set; }
     }
 
     public sealed class UserProgram
@@ -90,6 +111,8 @@ namespace Almetec.Backend
         public string Phone { get; set; }
         public string UserType { get; set; }
         public bool IsGuest { get; set; }
+        /// <summary>The program last opened with LoginUserSecure (E06); 0 = none. GetProfileInfo answers for it.</summary>
+        public int SelectedAppId { get; set; }
         public List<UserProgram> Programs { get; set; } = new List<UserProgram>();
         public List<FamilyProfile> Family { get; set; } = new List<FamilyProfile>();
     }
@@ -100,7 +123,7 @@ namespace Almetec.Backend
     }
 
     /// <summary>In-memory state of the backend replacement. All access goes through <see cref="Sync"/>.</summary>
-    public sealed class BackendStore
+    public sealed partial class BackendStore
     {
         private static readonly JsonSerializerOptions SeedJson = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, ReadCommentHandling = JsonCommentHandling.Skip };
 
@@ -126,6 +149,8 @@ namespace Almetec.Backend
                 u.Family ??= new List<FamilyProfile>();
                 store.users.Add(u);
             }
+            store.LoadMemberSeed(dataDir);
+            store.LoadSchoolSeed(dataDir);
             return store;
         }
 
@@ -145,6 +170,21 @@ namespace Almetec.Backend
                 .OrderBy(b => int.TryParse((string)b.Attribute("rank"), out var r) ? r : int.MaxValue)
                 .Select(b => (string)b.Attribute("name") ?? "")
                 .ToList() ?? new List<string>();
+            program.Activities = app.Elements("activities")
+                .Select(a => new ActivityRecord
+                {
+                    Name = (string)a.Attribute("name") ?? "",
+                    Desc = (string)a.Attribute("desc") ?? "",
+                    Target = int.TryParse((string)a.Attribute("target"), out var t) ? t : 0,
+                })
+                .ToList();
+        }
+
+        /// <summary>Reads an optional seed file of data/; a missing file gives a fresh (empty) instance.</summary>
+        private static T ReadSeed<T>(string dataDir, string fileName) where T : new()
+        {
+            var path = Path.Combine(dataDir, fileName);
+            return File.Exists(path) ? JsonSerializer.Deserialize<T>(File.ReadAllText(path), SeedJson) ?? new T() : new T();
         }
 
         // ---------------------------------------------------------------- lookups
@@ -189,6 +229,18 @@ namespace Almetec.Backend
         }
 
         public bool IsKnownSchool(int schoolId) => School.SchoolId == schoolId;
+
+        /// <summary>Finds the account by its id (the userprofileid of the profile string).</summary>
+        public UserRecord FindUser(int id)
+        {
+            lock (Sync) return users.FirstOrDefault(x => x.Id == id);
+        }
+
+        /// <summary>All accounts (a snapshot).</summary>
+        public List<UserRecord> Users
+        {
+            get { lock (Sync) return users.ToList(); }
+        }
 
         /// <summary>Finds the account for a user name as sent by the app (any encoding, case-insensitive).</summary>
         public UserRecord FindUser(string userName)
@@ -298,7 +350,7 @@ namespace Almetec.Backend
                     Programs = new List<UserProgram>
                     {
                         // rank 100 is sent after a store purchase, 1 for "continue" (free program or trial).
-                        new UserProgram { AppId = program.AppId, SubsType = program.IsFree ? "F" : rank >= 100 ? "M" : "T" },
+                        new UserProgram { AppId = program.AppId, SubsType = rank >= 100 ? "M" : program.IsFree ? "F" : "T" },
                     },
                 };
                 users.Add(u);

@@ -64,7 +64,7 @@ namespace Almetec.Tests
             form.FindByName<Entry>("txtFirst").Text = "Sam";
             form.FindByName<Entry>("txtLast").Text = "Smith";
             form.FindByName<Entry>("txtPhone").Text = "5550111";
-            ((Button)((StackLayout)form.Content).Children.Single(v => v is Button b && b.Text == "Save")).SendClicked();
+            Ui.Press(form, "Save");
 
             var sam = BackendServer.GetStore(app.Backend).FindUser("sam@example.com");
             Assert.True(AndroidHost.WaitFor(() => sam.Phone == "5550111"));

@@ -37,11 +37,14 @@ namespace Almetec.Tests
             return (T)Navigation.NavigationStack.Last();
         }
 
+        /// <summary>
+        /// The program list once it is filled; a single program opens at once over it.
+        /// </summary>
         public static AppHomePage WaitForPrograms()
         {
-            var home = WaitForPage<AppHomePage>();
-            Assert.True(AndroidHost.WaitFor(() => home.FindByName<ListView>("appListView").ItemsSource?.Cast<object>().Any() == true));
-            return home;
+            Assert.True(AndroidHost.WaitFor(() => Navigation.NavigationStack.OfType<AppHomePage>().Any(home =>
+                home.FindByName<ListView>("appListView").ItemsSource?.Cast<object>().Any() == true)), "no program list");
+            return Navigation.NavigationStack.OfType<AppHomePage>().Last();
         }
 
         /// <summary>
@@ -65,6 +68,24 @@ namespace Almetec.Tests
             var viewModel = (BeltsListPageViewModel)page.BindingContext;
             Assert.True(AndroidHost.WaitFor(() => viewModel.Belts != null));
             return viewModel.Belts;
+        }
+
+        /// <summary>
+        /// Presses the button showing this text on the page.
+        /// </summary>
+        public static void Press(Element page, string text)
+        {
+            Assert.True(Find(page, text), "no button " + text);
+        }
+
+        private static bool Find(Element element, string text)
+        {
+            if (element is Button button && button.Text == text)
+            {
+                button.SendClicked();
+                return true;
+            }
+            return ((IElementController)element).LogicalChildren.ToList().Any(child => Find(child, text));
         }
 
         public static void CloseModals()

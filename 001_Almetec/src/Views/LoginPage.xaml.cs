@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using Acr.UserDialogs;
+using Almetec.DataAccess;
 using Almetec.Utilities;
 using Almetec.ViewModels;
 using Xamarin.Auth;
@@ -17,11 +19,31 @@ namespace Almetec.Views
             NavigationPage.SetHasBackButton(this, false);
         }
 
-        protected override void OnAppearing()
+        protected override async void OnAppearing()
         {
             base.OnAppearing();
             App.CurrentPageName = "loginpage";
             DependencyService.Get<Dependency.IAnalyticsService>().TrackPageView(Title);
+            var viewModel = (LoginPageViewModel)BindingContext;
+            if (viewModel.SelectedSchool == null)
+            {
+                // The school's switches and the program a new user registers for come with the
+                // list a guest sees.
+                var schools = await SchoolsDataSource.Current.GetSchoolsAsync(ClientConfiguration.GuestUserName);
+                if (schools?.AllSchools != null)
+                {
+                    viewModel.IsGuestVisible = schools.AllSchools.AllowGuest == "true";
+                    viewModel.IsRegisterVisible = schools.AllSchools.ShowRegister == "true";
+                    viewModel.IsFbLoginVisible = schools.AllSchools.ShowFbLogin == "true";
+                    viewModel.IsGoogleLoginVisible = schools.AllSchools.ShowGoogleLogin == "true";
+                    viewModel.SelectedSchool = schools.AllSchools.school?.FirstOrDefault();
+                }
+            }
+        }
+
+        async void RegisterClicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new Register(((LoginPageViewModel)BindingContext).SelectedSchool, true), App.IsAnimationEnabled);
         }
 
         /// <summary>

@@ -160,8 +160,9 @@ namespace Almetec.Views
                 acc.Properties["auth_token"] = CommonUtility.GetToken(ClientConfiguration.GuestUserName, ClientConfiguration.GuestPassword);
             }
 
-            // Only result.Item1 is passed on; the guest account built above is not used after this
-            // point.
+            // The guest account is stored for the pages that read it; result.Item1 is the list passed
+            // on.
+            SingletonBase<PersistantData>.Current.UserAccount = acc;
             var result = await SingletonBase<LoginDataSource>.Current.LoginSecureAsync(ClientConfiguration.GuestUserName, ClientConfiguration.GuestPassword);
 
 
