@@ -87,5 +87,20 @@ namespace Almetec.Tests
             var titleBar = (StackLayout)NavigationPage.GetTitleView(chat);
             Assert.Equal("Adult Class", titleBar.Children.OfType<Label>().Single().Text);
         }
+
+        [Fact]
+        public void PostFromTheFeedReachesTheServer()
+        {
+            var feed = OpenAdultProgram();
+            Ui.Press(feed, "Post");
+            var post = Ui.WaitForPage<SocialMediaPost>();
+
+            post.FindByName<Editor>("postText").Text = "Great class tonight!";
+            Ui.Press(post, "Post");
+
+            var store = Backend.BackendServer.GetStore(app.Backend);
+            Assert.True(AndroidHost.WaitFor(() => store.CuratorPosts.Any(p => p.Post.post_text == "Great class tonight!" && p.AppId == 502 && p.Email == "jane@example.com")));
+            Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Last() == feed));
+        }
     }
 }
