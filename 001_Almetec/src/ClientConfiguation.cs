@@ -46,6 +46,9 @@ namespace Almetec
         public static string CuratorEndPoint = Base_Url+ Api_Version + "/PostCuratorMessage?AppId={0}&email={1}";
         public static string UpdateProfileImage = Base_Url + Api_Version + "/UpdateUserProfileImage";
 
+        // The blob storage account that profile pictures are uploaded to.
+        public static string BlobStorageConnectionString = "DefaultEndpointsProtocol=https;AccountName=<ACCOUNT_NAME>;AccountKey=<ACCOUNT_KEY>;EndpointSuffix=core.windows.net";
+
       
         public string ChatGroupsUrl => Base_Url + Api_Version + "/GetChatGroups?schoolId={0}&Appid={1}&userId={2}";
         public string ChatGroupUrl => Base_Url + Api_Version + "/GetChatGroup?schoolId={0}&Appid={1}&userId={2}";

@@ -3,6 +3,7 @@
 //   Shown          messages of alerts, confirms and toasts, in the order shown (Message, or Title when there is none)
 //   Configs        the AlertConfig / ConfirmConfig / ToastConfig objects, in the same order
 //   IsLoading, LoadingTitle   whether ShowLoading is in force and the title it was given
+//   LoadingTitles  every title ShowLoading was given, in order (the app also shows short notices this way)
 //   AlertAnswer    true (default) runs an alert's OnAction at once, as if OK were tapped; false leaves it open
 //   ConfirmAnswer  the choice a confirm gets (default: true, OK); its OnAction is run with it at once
 using System;
@@ -100,10 +101,16 @@ namespace Acr.UserDialogs
         public Func<AlertConfig, bool> AlertAnswer { get; set; } = config => true;
         public Func<ConfirmConfig, bool> ConfirmAnswer { get; set; } = config => true;
 
+        public List<string> LoadingTitles { get; } = new List<string>();
+
         public void ShowLoading(string title = null, MaskType? maskType = null)
         {
             IsLoading = true;
             LoadingTitle = title;
+            lock (LoadingTitles)
+            {
+                LoadingTitles.Add(title);
+            }
         }
 
         public void HideLoading()

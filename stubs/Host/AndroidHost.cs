@@ -1,14 +1,17 @@
 // Host stand-in: plays Android's part so the app starts on this machine. It starts the backend
-// replacement on 127.0.0.1, points the app's server addresses at it, creates MainActivity, calls
-// OnCreate, and describes the page the app then shows. No renderer runs: what a page "shows" is
-// read from its elements.
+// replacement on 127.0.0.1 and the blob storage emulator, points the app's server addresses at
+// them, creates MainActivity, calls OnCreate, and describes the page the app then shows. No
+// renderer runs: what a page "shows" is read from its elements.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
+using System.Net.Sockets;
 using System.Threading;
 using Almetec.Backend;
 using Almetec.Droid;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.WindowsAzure.Storage;
 using Xamarin.Forms;
 
 namespace Almetec.Host
@@ -29,6 +32,43 @@ namespace Almetec.Host
             ClientConfiguration.StartBudoCast = url + "/api/A1/StartBudoCast?schoolId={0}&appId={1}&LiveCastUrl={2}&notification={3}";
             ClientConfiguration.TwilioServiceUrl = url + "/token?identity={0}&device={1}&channelId={2}&token={3}";
             return backend;
+        }
+
+        /// <summary>
+        /// Starts the blob storage emulator (the npm package azurite) on 127.0.0.1:10000 unless
+        /// one answers there, points the app at it and makes the container pictures go to. The
+        /// emulator started here is stopped when this process ends.
+        /// </summary>
+        public static void StartBlobStorage()
+        {
+            if (!Listening(10000))
+            {
+                var azurite = Process.Start(new ProcessStartInfo("azurite-blob",
+                    "--blobHost 127.0.0.1 --blobPort 10000 --inMemoryPersistence --skipApiVersionCheck --loose --silent --disableTelemetry")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true
+                });
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => azurite.Kill();
+                WaitFor(() => Listening(10000), 30000);
+            }
+            ClientConfiguration.BlobStorageConnectionString = "UseDevelopmentStorage=true";
+            CloudStorageAccount.Parse(ClientConfiguration.BlobStorageConnectionString).CreateCloudBlobClient()
+                .GetContainerReference("almetec").CreateIfNotExistsAsync().Wait();
+        }
+
+        private static bool Listening(int port)
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", port))
+                    return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         /// <summary>

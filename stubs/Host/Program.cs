@@ -13,6 +13,7 @@ namespace Almetec.Host
         {
             string url = Environment.GetEnvironmentVariable("ALMETEC_BACKEND_URL") ?? "http://127.0.0.1:5080";
             var backend = AndroidHost.StartBackend(url);
+            AndroidHost.StartBlobStorage();
             AndroidHost.LaunchApp();
             AndroidHost.WaitFor(() => AndroidHost.VisibleTexts(AndroidHost.CurrentPage).Count > 0, 3000);
             Console.WriteLine(AndroidHost.Describe(AndroidHost.CurrentPage));

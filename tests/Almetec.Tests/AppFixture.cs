@@ -26,6 +26,7 @@ namespace Almetec.Tests
             Preferences.FilePath = Path.Combine(folder, "preferences.json");
             AccountStore.FilePath = Path.Combine(folder, "accounts.json");
             Backend = AndroidHost.StartBackend(Url);
+            AndroidHost.StartBlobStorage();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using Almetec.Models;
 using Almetec.Utilities;
-using Xamarin.Forms;
 
 namespace Almetec.ViewModels
 {
@@ -15,17 +14,6 @@ namespace Almetec.ViewModels
         {
             IsAdult = true;
             CurrentIcon = 1;
-
-            // BeltsPage sends the tapped belt as "SelectedBelt" from ProfileDataSource before it
-            // pops back to this page.
-            MessagingCenter.Subscribe<ProfileDataSource, Beltitem>(this, "SelectedBelt", (sender, belt) =>
-            {
-                if (belt != null)
-                {
-                    SelectedBeltIcon = belt.icon;
-                    BeltName = belt.name;
-                }
-            });
         }
 
         private bool _isAdult;

@@ -17,6 +17,8 @@ namespace Almetec.Views
 		{
 			this.InitializeComponent();
 			NavigationPage.SetBackButtonTitle(this, "");
+			AddForwardAndBackHandlers();
+			MessagingCenter.Subscribe<ProfileDataSource,Beltitem>(this,"SelectedBelt",BeltsPage_BeltSelected);
 		}
 		#endregion
 

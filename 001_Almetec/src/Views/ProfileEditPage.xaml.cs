@@ -90,7 +90,7 @@ namespace Almetec.Views
         async Task<string> UploadMediaToBlob(byte[] data_array)
         {
             string azure_url;
-            string azure_storage_ConnectionString = "DefaultEndpointsProtocol=https;AccountName=<ACCOUNT_NAME>;AccountKey=<ACCOUNT_KEY>;EndpointSuffix=core.windows.net";
+            string azure_storage_ConnectionString = ClientConfiguration.BlobStorageConnectionString;
             string azure_container_name = "almetec";
 
             if (data_array != null && data_array.Length > 0)
@@ -418,7 +418,7 @@ namespace Almetec.Views
             AddPickerInfo();
             AddForwardAndBackHandlers();
 
-            MessagingCenter.Subscribe<ProfileDataSource, Almetec.Models.Beltitem>(this, "BeltSelected", (sender, args) =>
+            MessagingCenter.Subscribe<ProfileDataSource, Almetec.Models.Beltitem>(this, "SelectedBelt", (sender, args) =>
             {
                 if (args != null)
                 {
