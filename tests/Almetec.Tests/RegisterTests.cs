@@ -2,7 +2,6 @@ using System.Linq;
 using Almetec.Backend;
 using Almetec.Host;
 using Almetec.Models;
-using Almetec.Pages.Authentication;
 using Almetec.Views;
 using Plugin.InAppBilling;
 using Xamarin.Forms;
@@ -56,8 +55,7 @@ namespace Almetec.Tests
             Assert.Contains(Xamarin.Auth.AccountStore.Create().FindAccountsForService(ClientConfiguration.SchoolName), a => a.Username == "newkid@example.com");
             Ui.LogIn("newkid@example.com", "4321");
             // A new account has no phone yet, so the details form asks for it first.
-            Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.ModalStack.LastOrDefault() is UpdateInfo));
-            Ui.Press(Ui.Navigation.ModalStack.Last(), "Skip");
+            Ui.SkipDetailsForm();
             var programs = Ui.WaitForPrograms().FindByName<ListView>("appListView").ItemsSource.Cast<AllSchoolsSchool>();
             Assert.Equal("Kids Program", programs.Single().AppName);
         }

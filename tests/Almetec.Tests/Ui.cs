@@ -3,6 +3,7 @@ using System.Linq;
 using Acr.UserDialogs;
 using Almetec.Host;
 using Almetec.Models;
+using Almetec.Pages.Authentication;
 using Almetec.ViewModels;
 using Almetec.Views;
 using Xamarin.Forms;
@@ -86,6 +87,15 @@ namespace Almetec.Tests
                 return true;
             }
             return ((IElementController)element).LogicalChildren.ToList().Any(child => Find(child, text));
+        }
+
+        /// <summary>
+        /// Skips the details form that an account without a name or phone is asked to fill in.
+        /// </summary>
+        public static void SkipDetailsForm()
+        {
+            Assert.True(AndroidHost.WaitFor(() => Navigation.ModalStack.LastOrDefault() is UpdateInfo));
+            Press(Navigation.ModalStack.Last(), "Skip");
         }
 
         public static void CloseModals()
