@@ -33,6 +33,9 @@ namespace Almetec
         /// A video's app link is this base followed by the video's asset id.
         /// </summary>
         public static string AppLinkUri = "https://app.example/videos?AssetId=";
+        /// <summary>
+        /// The device position, taken when the app starts or resumes.
+        /// </summary>
         public static Xamarin.Essentials.Location location;
         public static ObservableCollection<ChatMessage> Messages = new ObservableCollection<ChatMessage>();
         public static BeltsListPageViewModel beltsListPageViewModel;
@@ -59,9 +62,10 @@ namespace Almetec
             base.OnAppLinkRequestReceived(uri);
         }
 
-        protected override void OnStart()
+        protected override async void OnStart()
         {
             isAwake = true;
+            location = await Geolocation.GetLastKnownLocationAsync();
         }
 
         protected override void OnSleep()
@@ -69,9 +73,10 @@ namespace Almetec
             isAwake = false;
         }
 
-        protected override void OnResume()
+        protected override async void OnResume()
         {
             isAwake = true;
+            location = await Geolocation.GetLastKnownLocationAsync();
         }
     }
 }

@@ -42,7 +42,8 @@ namespace Almetec.Backend
         public string Xml { get; set; }
 
         // Filled from the XML document when the seed is loaded.
-        internal XDocument Document;
+        /// <summary>The program document served by GetAppXml; a test may change it, as the school would.</summary>
+        public XDocument Document;
         public string AppName { get; internal set; }
         public bool IsSubscriptionRequired { get; internal set; }
         public string MonthlyPrice { get; internal set; }

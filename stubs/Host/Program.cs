@@ -1,6 +1,7 @@
 // Host stand-in: the start command. Starts the backend replacement and the app, prints the first
 // page; given a user and PIN it logs in and prints the page that follows.
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Almetec.Views;
 using Xamarin.Forms;
@@ -12,6 +13,10 @@ namespace Almetec.Host
         public static async Task Main(string[] args)
         {
             string url = Environment.GetEnvironmentVariable("ALMETEC_BACKEND_URL") ?? "http://127.0.0.1:5080";
+            // The device's GPS fix: "lat,lon", by default at the seeded school's main location.
+            var position = (Environment.GetEnvironmentVariable("ALMETEC_POSITION") ?? "39.7817,-89.6501").Split(',');
+            Xamarin.Essentials.Geolocation.DevicePosition = new Xamarin.Essentials.Location(
+                double.Parse(position[0], CultureInfo.InvariantCulture), double.Parse(position[1], CultureInfo.InvariantCulture));
             var backend = AndroidHost.StartBackend(url);
             AndroidHost.StartBlobStorage();
             AndroidHost.LaunchApp();

@@ -37,6 +37,17 @@ namespace Xamarin.Essentials
         public double Longitude { get; set; }
     }
 
+    // The device's GPS: its position is what the host or a test sets (null: no fix yet).
+    public static class Geolocation
+    {
+        public static Location DevicePosition { get; set; }
+
+        public static Task<Location> GetLastKnownLocationAsync()
+        {
+            return Task.FromResult(DevicePosition);
+        }
+    }
+
     public static class Launcher
     {
         public static List<Uri> Opened { get; } = new List<Uri>();

@@ -98,6 +98,31 @@ namespace Almetec.Tests
             Press(Navigation.ModalStack.Last(), "Skip");
         }
 
+        /// <summary>
+        /// Presses the button in the row of this item, made from the list's template as its
+        /// renderer would.
+        /// </summary>
+        public static void PressInRow(ListView list, object item)
+        {
+            var cell = (ViewCell)list.ItemTemplate.CreateContent();
+            cell.BindingContext = item;
+            ((Button)cell.View).SendClicked();
+        }
+
+        /// <summary>
+        /// A tap on a view that reacts to taps.
+        /// </summary>
+        public static void Tap(View view)
+        {
+            ((TapGestureRecognizer)view.GestureRecognizers.First()).SendTapped(view);
+        }
+
+        public static void TapMenuTile(Page page, string tile)
+        {
+            var menu = page.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
+            TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == tile));
+        }
+
         public static void CloseModals()
         {
             while (Navigation.ModalStack.Count > 0)

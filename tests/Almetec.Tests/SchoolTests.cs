@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Almetec.Backend;
+using Almetec.Host;
+using Almetec.Pages.AppLocations;
+using Almetec.ViewModels;
+using Almetec.Views;
+using Plugin.Messaging;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almetec.Tests
+{
+    [Collection("app")]
+    public class SchoolTests
+    {
+        private readonly AppFixture app;
+
+        public SchoolTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        /// <summary>
+        /// Jane, standing at the given place, opens the kids program's check-in, while the school
+        /// holds its kids class today from one minute past midnight to 23:58.
+        /// </summary>
+        private CheckIn OpenCheckInAt(double latitude, double longitude, Action<CheckIn> use)
+        {
+            var app501 = BackendServer.GetStore(app.Backend).FindProgram(501).Document.Root.Element("school").Element("app");
+            var saved = new XElement(app501);
+            var location = app501.Element("locations").Element("location");
+            location.SetAttributeValue("startTime", "00:01");
+            location.SetAttributeValue("endTime", "23:58");
+            var timing = app501.Element("timings").Element("timing");
+            timing.SetAttributeValue("day", DateTime.Now.ToString("dddd"));
+            timing.SetAttributeValue("earlyCheckin", "0");
+            timing.SetAttributeValue("lateCheckin", "0");
+            try
+            {
+                Geolocation.DevicePosition = new Location(latitude, longitude);
+                app.LaunchNew();
+                Ui.LogIn("jane@example.com", "1234");
+                Ui.TapMenuTile(Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program"), "checkin");
+                var page = Ui.WaitForPage<CheckIn>();
+                use(page);
+                return page;
+            }
+            finally
+            {
+                app501.ReplaceWith(saved);
+            }
+        }
+
+        [Fact]
+        public void InsideTheRadiusDuringClassChecksInOnceADay()
+        {
+            var store = BackendServer.GetStore(app.Backend);
+            OpenCheckInAt(39.7820, -89.6505, page =>
+            {
+                var buttons = page.FindByName<ListView>("CheckinButtonsList");
+                Assert.True(AndroidHost.WaitFor(() => buttons.IsVisible));
+                var kidsClass = ((CheckInPageViewModel)page.BindingContext).ClassesForCheckin.Single();
+                Assert.Equal("Kids Class", kidsClass.ClassName);
+
+                Ui.PressInRow(buttons, kidsClass);
+                Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("Congratulations!. \nYou have checked-in successfully!")));
+                Assert.Contains(store.Checkins, c => c.ClassName == "Kids Class" && c.Sent.Date == DateTime.Now.Date);
+
+                Ui.PressInRow(buttons, kidsClass);
+                Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("You have already checked in to this class!.")));
+            });
+        }
+
+        [Fact]
+        public void OutsideTheRadiusNoClassIsOffered()
+        {
+            OpenCheckInAt(41.8781, -87.6298, page =>
+            {
+                Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("No checkin-in is available a this time.")));
+                Assert.False(page.FindByName<ListView>("CheckinButtonsList").IsVisible);
+            });
+        }
+
+        [Fact]
+        public void NotificationsListTheMessagesAndAVideoLinkOpensTheVideo()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
+            Ui.TapMenuTile(belts, "notifications");
+            var page = Ui.WaitForPage<NotificationsPage>();
+            var list = page.FindByName<ListView>("messagesListView");
+            Assert.True(AndroidHost.WaitFor(() => list.ItemsSource?.Cast<object>().Any() == true));
+            var messages = list.ItemsSource.Cast<Models.Message>().ToList();
+            Assert.Equal(new[] { "New video: Roundhouse kick", "Lesson removed", "School closed on Friday" }.OrderBy(t => t), messages.Select(m => m.Title).OrderBy(t => t));
+
+            Ui.TapRow(list, messages.Single(m => m.Link == "1021"));
+
+            var player = Ui.WaitForPage<VideoPlayerPage>().FindByName<FormsVideoLibrary.VideoPlayer>("vedioPlayer");
+            Assert.True(AndroidHost.WaitFor(() => player.Source is FormsVideoLibrary.UriVideoSource));
+            Assert.EndsWith("/1021.mp4", ((FormsVideoLibrary.UriVideoSource)player.Source).Uri);
+        }
+
+        [Fact]
+        public void LocationSearchNarrowsTheListAndCallDialsTheLocation()
+        {
+            app.LaunchNew();
+            Ui.LogIn("jane@example.com", "1234");
+            var list = Ui.WaitForPrograms().FindByName<ListView>("appListView");
+            Ui.TapRow(list, list.ItemsSource.Cast<Models.AllSchoolsSchool>().Single(p => p.AppName == "Adult Program"));
+            var feed = Ui.WaitForPage<SocialMedia>();
+            Ui.CloseModals();
+            Ui.Tap(feed.FindByName<StackLayout>("tabItem4Layout"));
+
+            var page = Ui.WaitForPage<LocationPage>();
+            var locations = page.FindByName<ListView>("listView");
+            Assert.True(AndroidHost.WaitFor(() => locations.ItemsSource?.Cast<object>().Count() == 3));
+            page.FindByName<SearchBar>("searchBar").Text = "madison";
+            var lakeside = Assert.Single(locations.ItemsSource.Cast<AppLocation>());
+            Assert.Equal("Lakeside Studio", lakeside.LocationName);
+
+            Ui.TapRow(locations, lakeside);
+            var detail = Ui.WaitForPage<LocationDetailPage>();
+            int calls = CrossMessaging.Current.PhoneDialer.Calls.Count;
+            Ui.Tap(detail.FindByName<StackLayout>("tabItem1Layout"));
+            Assert.Equal(lakeside.PhoneNumber, CrossMessaging.Current.PhoneDialer.Calls.Skip(calls).Single().Number);
+        }
+    }
+}
