@@ -103,9 +103,7 @@ namespace Almetec.Tests
         public void ThumbMenuTileOpensItsPage(string tile, Type page)
         {
             var belts = OpenKidsProgram();
-            var menu = belts.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
-
-            Ui.TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == tile));
+            Ui.TapMenuTile(belts, tile);
 
             Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Last().GetType() == page), Ui.Navigation.NavigationStack.Last().GetType().Name);
         }
@@ -114,8 +112,7 @@ namespace Almetec.Tests
         public void SearchFindsVideosByDescriptionAndPlaysTheOneTapped()
         {
             var belts = OpenKidsProgram();
-            var menu = belts.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
-            Ui.TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == "search"));
+            Ui.TapMenuTile(belts, "search");
             var search = Ui.WaitForPage<Search>();
             var videos = search.FindByName<ListView>("videosListView");
             Assert.True(AndroidHost.WaitFor(() => videos.ItemsSource.Cast<Video>().Any()));
@@ -133,9 +130,7 @@ namespace Almetec.Tests
         public void BottomTabOpensThePageItNames()
         {
             var belts = OpenKidsProgram();
-            var lastTab = belts.FindByName<StackLayout>("tabItem5Layout");
-
-            ((TapGestureRecognizer)lastTab.GestureRecognizers.Single()).SendTapped(lastTab);
+            Ui.Tap(belts.FindByName<StackLayout>("tabItem5Layout"));
 
             Assert.Equal("notifications", App.SelectedSchoolApp.tab.TabItem[4].Name);
             Ui.WaitForPage<NotificationsPage>();

@@ -18,17 +18,7 @@ namespace Almetec.Tests
             this.app = app;
         }
 
-        private static void TapTab(Page page, string slot)
-        {
-            var tab = page.FindByName<StackLayout>(slot);
-            ((TapGestureRecognizer)tab.GestureRecognizers.First()).SendTapped(tab);
-        }
 
-        private static void TapMenuTile(Page page, string tile)
-        {
-            var menu = page.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
-            Ui.TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == tile));
-        }
 
         private BeltsListPage OpenKidsProgram(string user, string pin)
         {
@@ -53,7 +43,7 @@ namespace Almetec.Tests
         public void LoggedMinutesShowInTheLogAndRankTheProfileFirst()
         {
             var belts = OpenKidsProgram("jane@example.com", "1234");
-            TapTab(belts, "tabItem2Layout");
+            Ui.Tap(belts.FindByName<StackLayout>("tabItem2Layout"));
             var log = Ui.WaitForPage<ActivityLogPage>();
 
             var edit = LogMinutes(log, 30, 15);
@@ -65,7 +55,7 @@ namespace Almetec.Tests
             Assert.Equal(new[] { "30", "30", "15", "15" }, new[] { shown.Activity1WeekMinutes, shown.Activity1MonthMinutes, shown.Activity2DaysMinutes, shown.Activity2MonthMinutes });
 
             Ui.Navigation.PopAsync().Wait();
-            TapTab(belts, "tabItem4Layout");
+            Ui.Tap(belts.FindByName<StackLayout>("tabItem4Layout"));
             var board = Ui.WaitForPage<LeaderboardPage>();
             var ranks = (LeaderboardPageViewModel)board.BindingContext;
             Assert.True(AndroidHost.WaitFor(() => ranks.LeaderBoards.Count > 0));
@@ -76,7 +66,7 @@ namespace Almetec.Tests
         public void LogWithNothingInItStoresNothing()
         {
             var belts = OpenKidsProgram("jane@example.com", "1234");
-            TapTab(belts, "tabItem2Layout");
+            Ui.Tap(belts.FindByName<StackLayout>("tabItem2Layout"));
             var log = Ui.WaitForPage<ActivityLogPage>();
             var store = BackendServer.GetStore(app.Backend);
             int entries = store.Journal.Count;
@@ -91,7 +81,7 @@ namespace Almetec.Tests
         public void BadgesListTheUsersBadges()
         {
             var belts = OpenKidsProgram("jane@example.com", "1234");
-            TapMenuTile(belts, "badges");
+            Ui.TapMenuTile(belts, "badges");
 
             var badges = Ui.WaitForPage<BadgesPage>();
             var names = AndroidHost.VisibleTexts(badges);
@@ -108,7 +98,7 @@ namespace Almetec.Tests
             Ui.LogIn("sam@example.com", "5678");
             var feed = Ui.WaitForPage<SocialMedia>();
             Ui.CloseModals();
-            TapMenuTile(feed, "badges");
+            Ui.TapMenuTile(feed, "badges");
 
             Ui.WaitForPage<BadgesPage>();
             Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("You don't have any Badges!")));

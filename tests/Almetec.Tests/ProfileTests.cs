@@ -22,10 +22,6 @@ namespace Almetec.Tests
             this.app = app;
         }
 
-        private static void Tap(View view)
-        {
-            ((TapGestureRecognizer)view.GestureRecognizers.First()).SendTapped(view);
-        }
 
         /// <summary>
         /// Jane opens the kids program and then her profiles.
@@ -47,13 +43,13 @@ namespace Almetec.Tests
             Ui.Press(page, "Belts");
             var chooser = Ui.WaitForPage<BeltsPage>();
             var index = DataAccess.SchoolsDataSource.Current.BeltItems.FindIndex(b => b.name == belt);
-            Tap((View)chooser.FindByName<FlexLayout>("wrapLayout").Children[index]);
+            Ui.Tap((View)chooser.FindByName<FlexLayout>("wrapLayout").Children[index]);
             Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Last() == page));
         }
 
         private static ProfileAddPage AddProfile(ProfilePage profiles, string name, string login, string pin)
         {
-            Tap(profiles.FindByName<Label>("profileAdd"));
+            Ui.Tap(profiles.FindByName<Label>("profileAdd"));
             var add = Ui.WaitForPage<ProfileAddPage>();
             add.FindByName<Entry>("fullNameEntry").Text = name;
             add.FindByName<Entry>("loginIdEntry").Text = login;
@@ -65,7 +61,7 @@ namespace Almetec.Tests
 
         private static ProfileEditPage EditProfile(ProfilePage profiles, string login)
         {
-            Tap(profiles.FindByName<Label>("profileEdit"));
+            Ui.Tap(profiles.FindByName<Label>("profileEdit"));
             var edit = Ui.WaitForPage<ProfileEditPage>();
             var picker = edit.FindByName<Picker>("picker");
             picker.SelectedIndex = picker.Items.IndexOf(login);

@@ -18,11 +18,6 @@ namespace Almetec.Tests
             this.app = app;
         }
 
-        private static void TapMenuTile(Page page, string tile)
-        {
-            var menu = page.FindByName<Grid>("thimbNavGridView").Children.OfType<BottomBar>().Single().FindByName<ListView>("thumbNavListView");
-            Ui.TapRow(menu, menu.ItemsSource.Cast<ThumbNav>().Single(t => t.Name == tile));
-        }
 
         private SocialMedia OpenAdultProgram()
         {
@@ -42,7 +37,7 @@ namespace Almetec.Tests
             Ui.LogIn("jane@example.com", "1234");
             var belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
 
-            TapMenuTile(belts, "portal");
+            Ui.TapMenuTile(belts, "portal");
 
             Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Count == 1));
             Assert.IsType<LoginPage>(Ui.Navigation.NavigationStack.Single());
@@ -57,7 +52,7 @@ namespace Almetec.Tests
             var belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
             int opened = Launcher.Opened.Count;
 
-            TapMenuTile(belts, "website");
+            Ui.TapMenuTile(belts, "website");
 
             Assert.True(AndroidHost.WaitFor(() => Launcher.Opened.Count > opened));
             Assert.Equal("https://school.example/", Launcher.Opened.Last().ToString());
@@ -77,9 +72,7 @@ namespace Almetec.Tests
         public void ChatTabOpensTheWebChatAndAGroupNamesTheTitleBar()
         {
             var feed = OpenAdultProgram();
-            var chatTab = feed.FindByName<StackLayout>("tabItem2Layout");
-
-            ((TapGestureRecognizer)chatTab.GestureRecognizers.Single()).SendTapped(chatTab);
+            Ui.Tap(feed.FindByName<StackLayout>("tabItem2Layout"));
 
             var chat = Ui.WaitForPage<ChatPage>();
             Assert.EndsWith("/chat", Android.Webkit.WebView.AllLoadedUrls.Last());
