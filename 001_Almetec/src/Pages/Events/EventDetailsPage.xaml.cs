@@ -38,6 +38,7 @@ namespace Almetec.Pages.Events
             {
                 BindingContext = Event = arg;
                 EventPage.isFirstTimeEventsLoad = false;
+                _TaskCompletion?.TrySetResult(true);
             });
             // LongDesc is inserted as raw HTML inside the body, so its markup renders as is.
             WebView.Source = new HtmlWebViewSource { Html = "<!DOCTYPE html><html><head><style>" + " *{ font-family: sans-serif; font-size: 14}" + "</style></head><body>" + Event.LongDesc + "</body></html>" };
@@ -105,11 +106,15 @@ namespace Almetec.Pages.Events
             // register; a member on a free event gets no prompt.
             if (!App.isGuestUser && Event.Price != decimal.Zero && Event.NoOfTicketsLeft != 0)
             {
-                await PopupNavigation.Instance.PushAsync(new CardDetailsPage(SchoolId, UserId, Event.Id, DiscountDetails, Event.PriceWithTax));
+                var cardDetails = new CardDetailsPage(SchoolId, UserId, Event.Id, DiscountDetails, Event.PriceWithTax);
+                // Closing the popup ends the order; a purchase has already completed it with true.
+                cardDetails.Disappearing += (sender, e) => _TaskCompletion.TrySetResult(false);
+                await PopupNavigation.Instance.PushAsync(cardDetails);
             }
             else if (Event.NoOfTicketsLeft == 0)
             {
                 await DisplayAlert("Sold Out", "", "OK");
+                _TaskCompletion.TrySetResult(false);
             }
             else
             {
@@ -131,6 +136,7 @@ namespace Almetec.Pages.Events
                     };
                     UserDialogs.Instance.Confirm(confirmConfig);
                 }
+                _TaskCompletion.TrySetResult(false);
             }
             return await _TaskCompletion.Task;
         }
