@@ -316,7 +316,7 @@ namespace Almetec.Pages.Settings
                     {
                         // Only the exact value "1" turns the switch on. A missing value, "0", or
                         // anything else shows it off.
-                        if (SingletonBase<PersistantData>.Current.UserAccount.Properties["NotificationSetting"] == "1")
+                        if (SingletonBase<PersistantData>.Current.UserAccount.Properties.TryGetValue("NotificationSetting", out string setting) && setting == "1")
                         {
                             notficationsToggle.IsToggled = true;
                         }
