@@ -43,6 +43,7 @@ namespace Almetec
         public App()
         {
             VersionTracking.Track();
+            SharedPush.Initialize();
             // A saved account opens the program list; AppHomePage itself goes to LoginPage when it
             // has no stored list.
             var account = PersistantData.Current.UserAccount;
