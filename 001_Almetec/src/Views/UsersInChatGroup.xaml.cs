@@ -20,7 +20,6 @@ namespace Almetec.Views
             this.Title = "Member of " + chatGroup.GroupName;
             NavigationPage.SetBackButtonTitle(this, "");
             this.BindingContext = new UsersInChatGroupViewModel(chatGroup);
-            InitializeComponent();
         }
 
         async void ConnectToUserAsync(object sender, Xamarin.Forms.SelectedItemChangedEventArgs e)
