@@ -1,6 +1,8 @@
 using Acr.UserDialogs;
 using Almetec.Dependency;
 using Almetec.Droid.DependencyServices;
+using Almetec.Droid.Helpers;
+using Almetec.Helpers;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
@@ -33,6 +35,7 @@ namespace Almetec.Droid
             DependencyService.Register<IPlatformSpecific, PlatformSpecific>();
             DependencyService.Register<IGetThumbnail, GetThumbnail>();
             DependencyService.Register<IAudio, AudioService>();
+            DependencyService.Register<ITwilioMessenger, TwilioMessenger>();
 
             DependencyService.Get<IAnalyticsService>().AnalyticsInit();
 

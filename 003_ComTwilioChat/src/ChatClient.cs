@@ -151,7 +151,7 @@ namespace Com.Twilio.Chat {
 				/// createProperties
 				/// </java-name>
 				[global::Android.Runtime.Register ("createProperties", "()Lcom/twilio/chat/ChatClient$Properties;", "GetCreatePropertiesHandler")]
-				public virtual global::Com.Twilio.Chat.ChatClient.ClientProperties CreateProperties ()
+				public virtual unsafe global::Com.Twilio.Chat.ChatClient.ClientProperties CreateProperties ()
 				{
 					// TransferLocalRef makes the wrapper take ownership of the returned local
 					// reference and release it. The reference must not be deleted again here.

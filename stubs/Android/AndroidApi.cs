@@ -259,6 +259,11 @@ namespace Android.App
         }
     }
 
+    // Only named, as a parameter type of the IP Messaging client interface (004) built into 002.
+    public sealed class PendingIntent : Java.Lang.Object
+    {
+    }
+
     public enum DownloadVisibility
     {
         VisibleNotifyCompleted = 1,

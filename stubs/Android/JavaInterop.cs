@@ -269,7 +269,7 @@ namespace Android.Runtime
         }
     }
 
-    public static class JNIEnv
+    public static partial class JNIEnv
     {
         public static IntPtr NewString(string text)
         {

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Twilio.Common;
 using Twilio.IPMessaging;
 using Xamarin.Forms;
+using Message = Com.Twilio.Chat.Message;
 
 
 namespace Almetec.Droid.Helpers
@@ -243,7 +244,7 @@ namespace Almetec.Droid.Helpers
         }
     }
 
-    public class JoinChannelListener : StatusListener
+    public class JoinChannelListener : Com.Twilio.Chat.StatusListener
     {
         TwilioMessenger messenger;
 
@@ -271,7 +272,7 @@ namespace Almetec.Droid.Helpers
         }
     }
 
-    public class SetUniqueNameCallBackListener : StatusListener
+    public class SetUniqueNameCallBackListener : Com.Twilio.Chat.StatusListener
     {
         TwilioMessenger messenger;
 

@@ -1,0 +1,42 @@
+// Com.Twilio.Chat binding fragment missing from the shipped 003 files: written for this build from
+// its callers (the Error and NotificationFailed events of ChatClient.cs, through
+// IChatClientListener), in the style of the generated Channel.cs / ChatClient.cs. Binds
+// com/twilio/chat/ErrorInfo; only the peer plumbing, as no caller uses a member of it.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Twilio.Chat {
+
+	/// <summary>
+	/// Managed peer over the com/twilio/chat/ErrorInfo that the client listener's error callbacks
+	/// carry.
+	/// </summary>
+	[global::Android.Runtime.Register ("com/twilio/chat/ErrorInfo", DoNotGenerateAcw=true)]
+	public sealed class ErrorInfo : global::Java.Lang.Object {
+
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/ErrorInfo", typeof (ErrorInfo));
+
+		internal static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal ErrorInfo (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}
