@@ -77,24 +77,9 @@ namespace Almetec.Views
             }
         }
 
-        /// <summary>
-        /// Signs in with the guest credentials; the account the pages read has an empty user id.
-        /// </summary>
         async void GuestClicked(object sender, EventArgs e)
         {
-            App.isGuestUser = true;
-            var account = new Account();
-            account.Properties.Add("first_name", "");
-            account.Properties.Add("last_name", "");
-            account.Properties.Add("user_id", "");
-            account.Properties.Add("user_email", ClientConfiguration.GuestUserName);
-            account.Properties.Add("user_pin", ClientConfiguration.GuestPassword);
-            account.Properties.Add("provider", "almetec");
-            account.Properties.Add("SelectedAppId", "0");
-            account.Properties.Add("SelectedSchoolId", "0");
-            PersistantData.Current.UserAccount = account;
-            var result = await LoginDataSource.Current.LoginSecureAsync(ClientConfiguration.GuestUserName, ClientConfiguration.GuestPassword);
-            await Navigation.PushAsync(new AppHomePage(result.Item1, true), App.IsAnimationEnabled);
+            await Register.SignInAsGuest(Navigation);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Net;
 using Xamarin.Auth;
@@ -131,6 +132,14 @@ namespace Almetec.Views
 
         async void GuestClicked(object sender, EventArgs e)
         {
+            await SignInAsGuest(Navigation);
+        }
+
+        /// <summary>
+        /// The guest sign-in, from this page or the login page: opens the programs a guest sees.
+        /// </summary>
+        public static async Task SignInAsGuest(INavigation navigation)
+        {
             // Set before the login call so the guest state holds even if the awaited call throws.
             App.isGuestUser = true;
 
@@ -166,7 +175,7 @@ namespace Almetec.Views
             var result = await SingletonBase<LoginDataSource>.Current.LoginSecureAsync(ClientConfiguration.GuestUserName, ClientConfiguration.GuestPassword);
 
 
-            await Navigation.PushAsync(new AppHomePage(result.Item1, true, false),App.IsAnimationEnabled);
+            await navigation.PushAsync(new AppHomePage(result.Item1, true, false),App.IsAnimationEnabled);
         }
 	}
 }
