@@ -32,12 +32,15 @@ namespace Almetec.Tests
         public void ChatSwitchFollowsTheGroupsAndTurningItOnReachesTheServer()
         {
             var store = BackendServer.GetStore(app.Backend);
-            foreach (var group in store.ChatGroups.Where(g => g.Members.Contains("jane@example.com") && !g.IsDirect))
-                store.SetOptIn(group.ChatGroupId, 4711, false, group.Sid);
+            var groups = store.ChatGroups.Where(g => g.Members.Contains("jane@example.com") && !g.IsDirect).ToList();
+            foreach (var group in groups)
+                store.SetOptIn(group.ChatGroupId, 4711, false, "");
 
-            // The switch starts on and turns off once the groups, all opted out, have loaded.
+            // The switch starts on and turns off once the groups, all opted out, have loaded;
+            // that sends each group's opt-out, with its sid, before the switch is turned on again.
             var chat = OpenSettings().FindByName<Switch>("chatToggle");
             Assert.True(AndroidHost.WaitFor(() => !chat.IsToggled));
+            Assert.True(AndroidHost.WaitFor(() => groups.All(g => store.ChatOptIns.Any(o => o.ChatGroupId == g.ChatGroupId && o.UserProfileId == 4711 && o.Sid == g.Sid))));
 
             chat.IsToggled = true;
 
