@@ -109,10 +109,7 @@ namespace Almetec.Tests
         {
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
-            var list = Ui.WaitForPrograms().FindByName<ListView>("appListView");
-            Ui.TapRow(list, list.ItemsSource.Cast<Models.AllSchoolsSchool>().Single(p => p.AppName == "Adult Program"));
-            var feed = Ui.WaitForPage<SocialMedia>();
-            Ui.CloseModals();
+            var feed = Ui.OpenProgram<SocialMedia>(Ui.WaitForPrograms(), "Adult Program");
             Ui.Tap(feed.FindByName<StackLayout>("tabItem4Layout"));
 
             var page = Ui.WaitForPage<LocationPage>();

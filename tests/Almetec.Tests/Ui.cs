@@ -53,12 +53,20 @@ namespace Almetec.Tests
         /// </summary>
         public static BeltsListPage OpenProgram(AppHomePage home, string name, bool keepTour = false)
         {
+            return OpenProgram<BeltsListPage>(home, name, keepTour);
+        }
+
+        /// <summary>
+        /// The same, for a program that lands on another page than its belts.
+        /// </summary>
+        public static T OpenProgram<T>(AppHomePage home, string name, bool keepTour = false) where T : Page
+        {
             var list = home.FindByName<ListView>("appListView");
             TapRow(list, list.ItemsSource.Cast<AllSchoolsSchool>().Single(p => p.AppName == name));
-            var belts = WaitForPage<BeltsListPage>();
+            var landing = WaitForPage<T>();
             if (!keepTour)
                 CloseModals();
-            return belts;
+            return landing;
         }
 
         /// <summary>

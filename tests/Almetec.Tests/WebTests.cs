@@ -23,11 +23,7 @@ namespace Almetec.Tests
         {
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
-            var list = Ui.WaitForPrograms().FindByName<ListView>("appListView");
-            Ui.TapRow(list, list.ItemsSource.Cast<Models.AllSchoolsSchool>().Single(p => p.AppName == "Adult Program"));
-            var feed = Ui.WaitForPage<SocialMedia>();
-            Ui.CloseModals();
-            return feed;
+            return Ui.OpenProgram<SocialMedia>(Ui.WaitForPrograms(), "Adult Program");
         }
 
         [Fact]
