@@ -1,5 +1,6 @@
 // Stand-in for the Rg.Plugins.Popup package: called members only. PopupNavigation keeps a real stack of popups and
-// sends each page appearing as it is pushed and disappearing as it is popped; nothing is drawn.
+// sends each page appearing as it is pushed and disappearing as it is popped, parented to the main page while
+// it is up; nothing is drawn.
 // Test-facing API: PopupNavigation.Instance.PopupStack (bottom first).
 using System;
 using System.Collections.Generic;
@@ -68,6 +69,9 @@ namespace Rg.Plugins.Popup.Services
                 }
                 stack.Add(page);
             }
+            // As in the package, a pushed popup belongs to the application's main page, so its own
+            // Navigation reaches that page's stack.
+            page.Parent = Application.Current?.MainPage;
             ((IPageController)page).SendAppearing();
             return Task.CompletedTask;
         }
@@ -85,6 +89,7 @@ namespace Rg.Plugins.Popup.Services
                 stack.RemoveAt(stack.Count - 1);
             }
             ((IPageController)page).SendDisappearing();
+            page.Parent = null;
             return Task.CompletedTask;
         }
     }

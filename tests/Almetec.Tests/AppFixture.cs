@@ -34,12 +34,21 @@ namespace Almetec.Tests
         /// </summary>
         public void LaunchNew()
         {
+            Preferences.Clear();
+            File.Delete(AccountStore.FilePath);
+            Restart();
+        }
+
+        /// <summary>
+        /// Starts the app again as a new process would, keeping what it stored.
+        /// </summary>
+        public void Restart()
+        {
             Ui.Dialogs.Shown.Clear();
             Ui.Dialogs.ConfirmAnswer = config => true;
-            Preferences.Clear();
             App.isFirstLaunch = true;
             App.isInitialLaunch = true;
-            File.Delete(AccountStore.FilePath);
+            App.isProfileBackClicked = false;
             AndroidHost.LaunchApp();
         }
 

@@ -110,12 +110,16 @@ namespace Almetec.Tests
         }
 
         [Fact]
-        public void BadExpiryDateIsRefused()
+        public void BadExpiryDateIsRefusedAndTermsOpen()
         {
             var popup = PayWith(OpenEvent(OpenEvents(), "Open Tournament"), "4111111111111111", "1327", "123");
 
             Assert.Equal("Invalid Expiry Date(MMYY)", Error(popup));
-            PopupNavigation.Instance.PopAsync().Wait();
+
+            Ui.Press(popup, "Terms & Conditions");
+            Ui.WaitForPage<CommonWebPage>();
+            Assert.Contains("https://www.dojo-portal.example/#/terms", Android.Webkit.WebView.AllLoadedUrls);
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
         }
 
         [Fact]

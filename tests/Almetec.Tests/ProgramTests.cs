@@ -22,7 +22,7 @@ namespace Almetec.Tests
         }
 
         [Fact]
-        public void OpeningAProgramListsItsBeltsAndReadsTheProfile()
+        public void OpeningAProgramListsItsBeltsAndReadsTheProfileAndReopensAtTheNextStart()
         {
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
@@ -34,6 +34,14 @@ namespace Almetec.Tests
             Assert.Equal("Kids Program", App.SelectedSchoolApp.app.name);
             Assert.Equal("jane@example.com", App.CurrentProfile.Username);
             Assert.Equal("janie", App.CurrentProfile.loginind1);
+
+            // Left, then the app started again: the last chosen program reopens.
+            Ui.Navigation.PopAsync().Wait();
+            Ui.WaitForPage<AppHomePage>();
+            App.SelectedSchoolApp = null;
+            app.Restart();
+            Ui.WaitForPage<BeltsListPage>();
+            Assert.Equal("Kids Program", App.SelectedSchoolApp.app.name);
         }
 
         [Fact]

@@ -24,10 +24,10 @@ namespace Almetec.Tests
         }
 
         /// <summary>
-        /// Jane, standing at the given place, opens the kids program's check-in, while the school
-        /// holds its kids class today from one minute past midnight to 23:58.
+        /// Jane (or a guest), standing at the given place, opens the kids program's check-in, while
+        /// the school holds its kids class today from one minute past midnight to 23:58.
         /// </summary>
-        private CheckIn OpenCheckInAt(double latitude, double longitude, Action<CheckIn> use)
+        private CheckIn OpenCheckInAt(double latitude, double longitude, Action<CheckIn> use, bool asGuest = false)
         {
             var app501 = BackendServer.GetStore(app.Backend).FindProgram(501).Document.Root.Element("school").Element("app");
             var saved = new XElement(app501);
@@ -42,8 +42,18 @@ namespace Almetec.Tests
             {
                 Geolocation.DevicePosition = new Location(latitude, longitude);
                 app.LaunchNew();
-                Ui.LogIn("jane@example.com", "1234");
-                Ui.TapMenuTile(Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program"), "checkin");
+                if (asGuest)
+                {
+                    AndroidHost.CurrentPage.FindByName<Button>("guestButton").SendClicked();
+                    var belts = Ui.WaitForPage<BeltsListPage>();
+                    Ui.CloseModals();
+                    Ui.TapMenuTile(belts, "checkin");
+                }
+                else
+                {
+                    Ui.LogIn("jane@example.com", "1234");
+                    Ui.TapMenuTile(Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program"), "checkin");
+                }
                 var page = Ui.WaitForPage<CheckIn>();
                 use(page);
                 return page;
@@ -55,7 +65,7 @@ namespace Almetec.Tests
         }
 
         [Fact]
-        public void InsideTheRadiusDuringClassChecksInOnceADay()
+        public void InsideTheRadiusDuringClassChecksInOnceADayButNotAsGuest()
         {
             var store = BackendServer.GetStore(app.Backend);
             OpenCheckInAt(39.7820, -89.6505, page =>
@@ -72,6 +82,16 @@ namespace Almetec.Tests
                 Ui.PressInRow(buttons, kidsClass);
                 Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("You have already checked in to this class!.")));
             });
+
+            int checkins = store.Checkins.Count;
+            OpenCheckInAt(39.7820, -89.6505, page =>
+            {
+                var buttons = page.FindByName<ListView>("CheckinButtonsList");
+                Assert.True(AndroidHost.WaitFor(() => buttons.IsVisible));
+                Ui.PressInRow(buttons, ((CheckInPageViewModel)page.BindingContext).ClassesForCheckin.Single());
+                Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("Check in is available to registered users!.")));
+            }, asGuest: true);
+            Assert.Equal(checkins, store.Checkins.Count);
         }
 
         [Fact]

@@ -107,13 +107,13 @@ namespace Almetec.Tests
         }
 
         /// <summary>
-        /// Presses the button in the row of this item, made from the list's template as its
-        /// renderer would.
+        /// Presses the button in the row of this item, in the cell that the list holds for it, as
+        /// its renderer gets it.
         /// </summary>
         public static void PressInRow(ListView list, object item)
         {
-            var cell = (ViewCell)list.ItemTemplate.CreateContent();
-            cell.BindingContext = item;
+            var index = list.ItemsSource.Cast<object>().ToList().IndexOf(item);
+            var cell = (ViewCell)((ITemplatedItemsView<Cell>)list).TemplatedItems[index];
             ((Button)cell.View).SendClicked();
         }
 

@@ -124,13 +124,14 @@ namespace Almetec.Views
                 SingletonBase<PersistantData>.Current.SelectedAppId = allSchoolSchool.AppId;
                 account.Properties["SelectedAppId"] = SingletonBase<PersistantData>.Current.SelectedAppId.ToString();
                 account.Properties["SelectedSchoolId"] = allSchoolSchool.SchoolId.ToString();
+                account.Properties["SelectedApp"] = JsonConvert.SerializeObject(e.Item);
                 SingletonBase<PersistantData>.Current.UserAccount = account;
 
                 await SingletonBase<PersistantData>.Current.SaveSettings("SelectedSchoolId", allSchoolSchool.SchoolId.ToString());
                 await SingletonBase<PersistantData>.Current.SaveSettings("SelectedAppId", allSchoolSchool.AppId.ToString());
                 await SingletonBase<PersistantData>.Current.SaveSettings("SelectedAppName", allSchoolSchool.AppName);
-                // The tapped item is stored as JSON so OnAppearing and LoadDataAsync can rebuild
-                // the last chosen program on a later launch.
+                // The tapped item is stored as JSON, here and on the account above, so
+                // LoadDataAsync and OnAppearing can rebuild the last chosen program on a later launch.
                 await SingletonBase<PersistantData>.Current.SaveSettings("SelectedApp", JsonConvert.SerializeObject(e.Item));
                 // Clearing the cached background for this app id makes the next page fetch it
                 // again.

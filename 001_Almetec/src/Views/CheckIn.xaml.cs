@@ -61,20 +61,20 @@ namespace Almetec.Views
 
 		private async void Checkin1Clicked(object sender, EventArgs e)
 		{
-			// The guest account is recognised by this fixed user id and may not check in.
-			if (SingletonBase<PersistantData>.Current.UserAccount.Properties["user_id"] == "guest@guestmail.example")
+			// The guest account, as the guest sign-in marks it, may not check in.
+			if (App.isGuestUser)
 			{
 				CommonUtility.ShowAlert("Check in is available to registered users!.");
 				return;
 			}
 
+			// The button text serves as the class name for both the duplicate check and the
+			// check-in request; it is read before the refresh below replaces the list's cells.
+			this.programName = (sender as AlmetecButton).Text;
+
 			// Messages are refreshed before the check so that a check-in made since the page
 			// appeared is taken into account.
 			await this.viewModel.GetNotificationsAsync();
-
-			// The button text serves as the class name for both the duplicate check and the
-			// check-in request.
-			this.programName = (sender as AlmetecButton).Text;
 
 			bool hasAlreadyCheckIn = false;
 			foreach (CheckinMessage message in this.viewModel.Messages)
