@@ -82,7 +82,9 @@ namespace Almetec.Tests
             var list = groups.FindByName<ListView>("groupsListView");
             Assert.True(AndroidHost.WaitFor(() => list.ItemsSource?.Cast<ChatGroup>().Count() == 2));
 
-            OpenGroup(groups, "Kids Program Tournament Team");
+            var chat = OpenGroup(groups, "Kids Program Tournament Team");
+
+            Assert.Equal("Chat with sam@example.com", chat.Title);
 
             Assert.Equal("school1142-app501-tournament", messenger.Group.UniqueName);
             Assert.Equal(Utilities.PersistantData.Current.UserAccount.Properties["auth_token"], messenger.AuthToken);

@@ -87,13 +87,14 @@ namespace Almetec.Tests
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
             var home = Ui.WaitForPrograms();
-            Application.Current.SendOnAppLinkRequestReceived(new Uri(App.AppLinkUri + "1021"));
+            // The second video of its skill item.
+            Application.Current.SendOnAppLinkRequestReceived(new Uri(App.AppLinkUri + "1003"));
 
             Ui.OpenProgram(home, "Kids Program");
 
             var player = Ui.WaitForPage<VideoPlayerPage>().FindByName<VideoPlayer>("vedioPlayer");
             Assert.True(AndroidHost.WaitFor(() => player.Source is UriVideoSource));
-            Assert.EndsWith("/1021.mp4", ((UriVideoSource)player.Source).Uri);
+            Assert.EndsWith("/1003.mp4", ((UriVideoSource)player.Source).Uri);
         }
 
         [Theory]

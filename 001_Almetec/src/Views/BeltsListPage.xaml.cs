@@ -299,8 +299,7 @@ namespace Almetec.Views
                                                 if (skill.videos != null)
                                                 {
                                                     // count is reset for each skill and stops at the
-                                                    // index of the matching video, but the player is
-                                                    // always opened at index 0.
+                                                    // index of the matching video, where the player opens.
                                                     count = 0;
                                                     foreach (var video in skill.videos)
                                                     {
@@ -348,7 +347,7 @@ namespace Almetec.Views
                             {
                                 Device.BeginInvokeOnMainThread(async () =>
                                 {
-                                    await Navigation.PushAsync(new VideoPlayerPage(selectedSkillItem, backgroundImage, 0), App.IsAnimationEnabled);
+                                    await Navigation.PushAsync(new VideoPlayerPage(selectedSkillItem, backgroundImage, count), App.IsAnimationEnabled);
                                 });
                             }
                         }

@@ -49,7 +49,7 @@ namespace Almetec.Views
             {
                 txtTopic.Text = chatGroup.Topic;
 
-                // More than two members shows the group name; otherwise the title names the first
+                // More than two members shows the group name; otherwise the title names the other
                 // member's email, or Admin when the first member is null.
                 if (ChatGroup?.UsersInTheGroup?.Count > 2)
                 {
@@ -61,7 +61,7 @@ namespace Almetec.Views
                 }
                 else if (ChatGroup.UsersInTheGroup[0] != null)
                 {
-                    Title = $"Chat with {ChatGroup.UsersInTheGroup[0].Email}";
+                    Title = $"Chat with {ChatGroup.UsersInTheGroup[ChatGroup.UsersInTheGroup.Count - 1].Email}";
                 }
                 else
                 {
