@@ -3,11 +3,14 @@ using Almetec.Dependency;
 using Almetec.Droid.DependencyServices;
 using Almetec.Droid.Helpers;
 using Almetec.Helpers;
+using Almetec.Pages.NewChat;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Views;
 using DLToolkit.Forms.Controls;
 using Plugin.CurrentActivity;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -40,6 +43,38 @@ namespace Almetec.Droid
             DependencyService.Get<IAnalyticsService>().AnalyticsInit();
 
             LoadApplication(new App());
+        }
+
+        // The toolbar's up button, like the hardware back, goes to the web chat's own back action.
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            var chatPage = ChatPageWithBackOverride();
+            if (item.ItemId == Android.Resource.Id.Home && chatPage != null)
+            {
+                chatPage.CustomBackButtonAction?.Invoke();
+                return false;
+            }
+            return base.OnOptionsItemSelected(item);
+        }
+
+        public override void OnBackPressed()
+        {
+            var chatPage = ChatPageWithBackOverride();
+            if (chatPage != null)
+            {
+                chatPage.CustomBackButtonAction?.Invoke();
+            }
+            else
+            {
+                base.OnBackPressed();
+            }
+        }
+
+        // The top page when it is a ChatPage with the back override on, else null.
+        private static ChatPage ChatPageWithBackOverride()
+        {
+            var chatPage = Xamarin.Forms.Application.Current?.MainPage?.Navigation.NavigationStack.LastOrDefault() as ChatPage;
+            return chatPage != null && chatPage.EnableBackButtonOverride ? chatPage : null;
         }
     }
 }

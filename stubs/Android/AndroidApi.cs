@@ -16,6 +16,16 @@ namespace Android
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
         }
     }
+
+    // Android's own resource ids (android.R).
+    public static class Resource
+    {
+        public static class Id
+        {
+            // The toolbar's up button.
+            public const int Home = 16908332;
+        }
+    }
 }
 
 namespace Android.Content
@@ -231,6 +241,12 @@ namespace Android.App
         public virtual void OnBackPressed()
         {
             Finish();
+        }
+
+        // A menu or toolbar item is chosen; true when the activity has handled it.
+        public virtual bool OnOptionsItemSelected(global::Android.Views.IMenuItem item)
+        {
+            return false;
         }
 
         public void Finish()
@@ -543,6 +559,11 @@ namespace Android.Media
 namespace Android.Views
 {
     using Android.Content;
+
+    public interface IMenuItem
+    {
+        int ItemId { get; }
+    }
 
     public class View : Java.Lang.Object
     {

@@ -65,7 +65,7 @@ namespace Almetec.Tests
         }
 
         [Fact]
-        public void ChatTabOpensTheWebChatAndAGroupNamesTheTitleBar()
+        public void ChatTabOpensTheWebChatAGroupNamesTheTitleBarAndBackReloadsTheChat()
         {
             var feed = OpenAdultProgram();
             Ui.Tap(feed.FindByName<StackLayout>("tabItem2Layout"));
@@ -75,6 +75,20 @@ namespace Almetec.Tests
             chat.FindByName<WebView>("webview").Source = "https://events.schoolportal.example/school/1142/group/Adult%20Class?tab=1";
             var titleBar = (StackLayout)NavigationPage.GetTitleView(chat);
             Assert.Equal("Adult Class", titleBar.Children.OfType<Label>().Single().Text);
+
+            // Android's back and the toolbar's up button reload the chat list and keep the page.
+            var activity = (Droid.MainActivity)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            activity.OnBackPressed();
+            Assert.EndsWith("/chat", Android.Webkit.WebView.AllLoadedUrls.Last());
+            chat.FindByName<WebView>("webview").Source = "https://events.schoolportal.example/school/1142/group/Adult%20Class?tab=1";
+            activity.OnOptionsItemSelected(new UpButton());
+            Assert.EndsWith("/chat", Android.Webkit.WebView.AllLoadedUrls.Last());
+            Assert.Same(chat, Ui.Navigation.NavigationStack.Last());
+        }
+
+        private class UpButton : Android.Views.IMenuItem
+        {
+            public int ItemId => Android.Resource.Id.Home;
         }
 
         [Fact]
