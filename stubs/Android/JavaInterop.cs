@@ -1,6 +1,7 @@
 // Stand-in for Java.Interop, Android.Runtime, Java.Lang, Java.Util and Org.Json (parts of Mono.Android):
 // called members only, as the bindings in 003_ComTwilioChat and the files of 002_AlmetecDroid use them.
-// No Java is behind the JNI calls here: every call that would reach Java throws NotSupportedException.
+// The JNI calls of JniPeerMembers reach the stand-in Java side (JavaRuntime.cs), which answers the
+// members registered there and throws NotSupportedException for every other call.
 using System;
 using System.Collections.Generic;
 
@@ -43,6 +44,11 @@ namespace Java.Interop
         {
             this.value = value;
         }
+
+        internal long Value
+        {
+            get { return value; }
+        }
     }
 
     static class NoJava
@@ -64,6 +70,8 @@ namespace Java.Interop
         {
             JniPeerTypeName = jniPeerTypeName;
             ManagedPeerType = managedPeerType;
+            InstanceMethods = new JniInstanceMethods(this);
+            StaticMethods = new JniStaticMethods(this);
         }
 
         public string JniPeerTypeName { get; }
@@ -72,9 +80,9 @@ namespace Java.Interop
 
         public JniType JniPeerType { get; } = new JniType();
 
-        public JniInstanceMethods InstanceMethods { get; } = new JniInstanceMethods();
+        public JniInstanceMethods InstanceMethods { get; }
 
-        public JniStaticMethods StaticMethods { get; } = new JniStaticMethods();
+        public JniStaticMethods StaticMethods { get; }
 
         public JniInstanceFields InstanceFields { get; } = new JniInstanceFields();
 
@@ -83,67 +91,87 @@ namespace Java.Interop
 
     public unsafe class JniInstanceMethods
     {
+        readonly JniPeerMembers members;
+
+        internal JniInstanceMethods(JniPeerMembers members)
+        {
+            this.members = members;
+        }
+
+        // A bound Java class is created on the Java side; a managed subclass (a listener) is its own
+        // Java object, which FinishCreateInstance makes known.
         public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(declaringType + " " + constructorSignature);
+            if (declaringType != members.ManagedPeerType)
+            {
+                return new JniObjectReference(JavaRuntime.NewHandle());
+            }
+            return JavaRuntime.Reference(JavaRuntime.Call(members.JniPeerTypeName, "<init>." + constructorSignature, null, parameters));
         }
 
         public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(constructorSignature);
+            JavaRuntime.AddPeer((Java.Lang.Object)self);
         }
 
         public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
 
         public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return JavaRuntime.Reference(JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters));
         }
 
         public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return (bool)JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
 
         public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return (int)JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
 
         public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return (long)JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
 
         public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
 
         public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return JavaRuntime.Reference(JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters));
         }
 
         public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return (bool)JavaRuntime.Call(members.JniPeerTypeName, encodedMember, self, parameters);
         }
     }
 
     public unsafe class JniStaticMethods
     {
+        readonly JniPeerMembers members;
+
+        internal JniStaticMethods(JniPeerMembers members)
+        {
+            this.members = members;
+        }
+
         public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            JavaRuntime.Call(members.JniPeerTypeName, encodedMember, null, parameters);
         }
 
         public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters)
         {
-            throw NoJava.Call(encodedMember);
+            return JavaRuntime.Reference(JavaRuntime.Call(members.JniPeerTypeName, encodedMember, null, parameters));
         }
     }
 
@@ -205,6 +233,8 @@ namespace Java.Interop
 
 namespace Android.Runtime
 {
+    using Java.Interop;
+
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Constructor, AllowMultiple = false)]
     public sealed class RegisterAttribute : Attribute
     {
@@ -273,7 +303,7 @@ namespace Android.Runtime
     {
         public static IntPtr NewString(string text)
         {
-            return IntPtr.Zero;
+            return JavaRuntime.Reference(text).Handle;
         }
 
         public static void DeleteLocalRef(IntPtr handle)
@@ -282,11 +312,7 @@ namespace Android.Runtime
 
         public static string GetString(IntPtr handle, JniHandleOwnership transfer)
         {
-            if (handle == IntPtr.Zero)
-            {
-                return null;
-            }
-            throw new NotSupportedException("No Java strings in the stand-in.");
+            return (string)JavaRuntime.JavaObject(handle);
         }
 
         public static IntPtr ToLocalJniHandle(IJavaObject value)
@@ -334,16 +360,33 @@ namespace Java.Lang
     {
         object managedValue;
 
+        IntPtr handle;
+
+        // Made in C#: it becomes known to Java when its handle is first asked for.
+        readonly bool managedOnly;
+
         public Object()
         {
+            managedOnly = true;
         }
 
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
-            Handle = handle;
+            this.handle = handle;
         }
 
-        public IntPtr Handle { get; private set; }
+        public IntPtr Handle
+        {
+            get
+            {
+                if (handle == IntPtr.Zero && managedOnly)
+                {
+                    handle = JavaRuntime.NewHandle();
+                    JavaRuntime.AddPeer(this);
+                }
+                return handle;
+            }
+        }
 
         public virtual JniPeerMembers JniPeerMembers
         {
@@ -362,17 +405,13 @@ namespace Java.Lang
 
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
-            Handle = value;
+            handle = value;
         }
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer)
             where T : class, IJavaObject
         {
-            if (handle == IntPtr.Zero)
-            {
-                return null;
-            }
-            throw new NotSupportedException("No Java objects in the stand-in.");
+            return (T)(object)JavaRuntime.Peer(handle, typeof(T));
         }
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)

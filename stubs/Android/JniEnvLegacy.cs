@@ -1,9 +1,9 @@
 // Stand-in for the older JNIEnv/JValue surface of Mono.Android (FindClass, Get*ID, Call*Method,
 // Start/FinishCreateInstance) and for Java.Interop.JavaConvert: called members only, as the
 // 004_TwilioIPMessaging files built into 002 and the Com.Twilio.Chat listener types under
-// 003_ComTwilioChat/src use them. No Java is behind them: every lookup, call or instance creation
-// throws NotSupportedException, as the JniPeerMembers calls in JavaInterop.cs do; releasing a
-// reference does nothing.
+// 003_ComTwilioChat/src use them. No Java is behind them (the Java side of JavaRuntime.cs answers only
+// the JniPeerMembers calls): every lookup, call or instance creation throws NotSupportedException;
+// releasing a reference does nothing.
 using System;
 using Java.Interop;
 

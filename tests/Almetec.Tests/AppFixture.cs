@@ -49,6 +49,7 @@ namespace Almetec.Tests
             App.isFirstLaunch = true;
             App.isInitialLaunch = true;
             App.isProfileBackClicked = false;
+            Java.Interop.TwilioChatService.Restart();
             AndroidHost.LaunchApp();
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Almetec.Backend;
 using Almetec.Helpers;
 using Almetec.Host;
@@ -9,6 +8,7 @@ using Almetec.Models;
 using Almetec.Views;
 using Com.OneSignal;
 using Com.OneSignal.Abstractions;
+using Com.Twilio.Chat;
 using Xamarin.Forms;
 using Xunit;
 
@@ -18,29 +18,67 @@ namespace Almetec.Tests
     public class ChatTests
     {
         /// <summary>
-        /// Twilio's Java SDK is not on this machine, so the chat client is played by this
-        /// messenger: it records what the app asks and fetches the chat token as the Android
-        /// messenger does.
+        /// Sam's chat client, beside the app's, through the same stand-in of Twilio's chat SDK: it
+        /// joins the channel, listens to it and sends to it.
         /// </summary>
-        private class RecordingMessenger : ITwilioMessenger
+        private sealed class SecondClient : Java.Lang.Object, IChannelListener
         {
-            public ChatGroup Group;
-            public string AuthToken;
-            public string ChatToken;
+            private Channel channel;
 
-            public async Task<bool> InitializeAsync(ChatGroup group, string authToken)
+            public SecondClient(string token, string uniqueName)
             {
-                Group = group;
-                AuthToken = authToken;
-                ChatToken = await TwilioHelper.GetTokenAsync(group.UniqueName, authToken);
-                return true;
+                ChatClient.Create(Android.App.Application.Context, token, new ChatClient.ClientProperties.Builder().CreateProperties(), new Result<ChatClient>(client =>
+                    client.Channels.GetChannel(uniqueName, new Result<Channel>(found =>
+                    {
+                        channel = found;
+                        channel.AddListener(this);
+                        channel.Join(new Joined());
+                    }))));
             }
 
-            public void SendMessage(string text, string profileId, string fromUser)
+            public List<(string Author, string Body)> Added { get; } = new List<(string, string)>();
+
+            public void Send(string body)
             {
+                channel.Messages.SendMessage(Com.Twilio.Chat.Message.InvokeOptions().WithBody(body), new Result<Com.Twilio.Chat.Message>(sent => { }));
             }
 
-            public Action<ChatMessage> MessageAddedOld { get; set; }
+            public void OnMessageAdded(Com.Twilio.Chat.Message message)
+            {
+                lock (Added)
+                    Added.Add((message.Author, message.MessageBody));
+            }
+
+            public void OnMemberAdded(Member member) { }
+            public void OnMemberDeleted(Member member) { }
+            public void OnMemberUpdated(Member member, Member.UpdateReason reason) { }
+            public void OnMessageDeleted(Com.Twilio.Chat.Message message) { }
+            public void OnMessageUpdated(Com.Twilio.Chat.Message message, Com.Twilio.Chat.Message.UpdateReason reason) { }
+            public void OnSynchronizationChanged(Channel channel) { }
+            public void OnTypingEnded(Channel channel, Member member) { }
+            public void OnTypingStarted(Channel channel, Member member) { }
+        }
+
+        private sealed class Result<T> : CallbackListener<T>
+        {
+            private readonly Action<T> then;
+
+            public Result(Action<T> then)
+            {
+                this.then = then;
+            }
+
+            public override void OnSuccess(T result)
+            {
+                then(result);
+            }
+        }
+
+        private sealed class Joined : StatusListener
+        {
+            public override void OnSuccess()
+            {
+            }
         }
 
         private readonly AppFixture app;
@@ -53,10 +91,9 @@ namespace Almetec.Tests
         /// <summary>
         /// Jane opens the chat groups from a chat notification.
         /// </summary>
-        private ChatGroups OpenChatGroups(RecordingMessenger messenger)
+        private ChatGroups OpenChatGroups()
         {
             app.LaunchNew();
-            DependencyService.RegisterSingleton<ITwilioMessenger>(messenger);
             Ui.LogIn("jane@example.com", "1234");
             Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
             OneSignal.Current.DeliverOpened(new OSNotificationOpenedResult
@@ -74,22 +111,49 @@ namespace Almetec.Tests
             return Ui.WaitForPage<MainChatPage>();
         }
 
-        [Fact]
-        public void GroupsComeFromTheServerAndTappingOneJoinsItsChannel()
+        /// <summary>
+        /// Jane opens the tournament team's chat.
+        /// </summary>
+        private MainChatPage OpenTournamentChat()
         {
-            var messenger = new RecordingMessenger();
-            var groups = OpenChatGroups(messenger);
+            var groups = OpenChatGroups();
             var list = groups.FindByName<ListView>("groupsListView");
             Assert.True(AndroidHost.WaitFor(() => list.ItemsSource?.Cast<ChatGroup>().Count() == 2));
+            return OpenGroup(groups, "Kids Program Tournament Team");
+        }
 
-            var chat = OpenGroup(groups, "Kids Program Tournament Team");
+        private SecondClient SamJoinsTheTournamentChannel()
+        {
+            var samToken = BackendServer.GetStore(app.Backend).IssueChatToken("sam@example.com", "school1142-app501-tournament", "");
+            return new SecondClient(samToken, "school1142-app501-tournament");
+        }
 
+        [Fact]
+        public void TappingAGroupJoinsItsChannelAndHearsOthersJoin()
+        {
+            var chat = OpenTournamentChat();
             Assert.Equal("Chat with sam@example.com", chat.Title);
+            Assert.Equal("jane@example.com", TwilioHelper.Identity);
 
-            Assert.Equal("school1142-app501-tournament", messenger.Group.UniqueName);
-            Assert.Equal(Utilities.PersistantData.Current.UserAccount.Properties["auth_token"], messenger.AuthToken);
-            Assert.True(BackendServer.GetStore(app.Backend).ReadChatToken(messenger.ChatToken, out string identity, out string channel));
-            Assert.Equal(("jane@example.com", "school1142-app501-tournament"), (identity, channel));
+            int shown = Android.Widget.Toast.Shown.Count;
+            SamJoinsTheTournamentChannel();
+            Assert.Contains("sam@example.com joined", Android.Widget.Toast.Shown.Skip(shown));
+        }
+
+        [Fact]
+        public void MessagesGoBothWaysThroughTheChannel()
+        {
+            var chat = OpenTournamentChat();
+            var sam = SamJoinsTheTournamentChannel();
+
+            var entry = ((Grid)chat.Content).Children.OfType<Entry>().Single();
+            entry.Text = "Hello team";
+            entry.SendCompleted();
+            Assert.Contains(sam.Added, added => added.Author == "jane@example.com" && added.Body.StartsWith("Hello team|"));
+
+            sam.Send("See you at practice|profile2.png|Sam");
+            var messages = (IEnumerable<ChatMessage>)chat.FindByName<ListView>("MessagesListView").ItemsSource;
+            Assert.True(AndroidHost.WaitFor(() => messages.Any(m => m.IsIncoming && m.Text == "See you at practice" && m.FromUser == "Sam")));
         }
 
         [Fact]
@@ -98,7 +162,7 @@ namespace Almetec.Tests
             var store = BackendServer.GetStore(app.Backend);
             var group = store.ChatGroups.Single(g => g.GroupName == "Kids Program Parents");
             store.SetOptIn(group.ChatGroupId, 4711, true, group.Sid);
-            var chat = OpenGroup(OpenChatGroups(new RecordingMessenger()), "Kids Program Parents");
+            var chat = OpenGroup(OpenChatGroups(), "Kids Program Parents");
 
             ((IMenuItemController)chat.ToolbarItems[0]).Activate();
 
