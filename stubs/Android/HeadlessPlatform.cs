@@ -374,6 +374,23 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
+        // The app works on several threads where Android has one UI thread, so the modal stack can
+        // shrink between its count and its last item: then it is read again.
+        static Page TopModal()
+        {
+            while (true)
+            {
+                try
+                {
+                    IReadOnlyList<Page> modals = application.NavigationProxy.ModalStack;
+                    return modals.Count > 0 ? modals[modals.Count - 1] : null;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                }
+            }
+        }
+
         static void Refresh()
         {
             lock (gate)
@@ -382,8 +399,7 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     return;
                 }
-                IReadOnlyList<Page> modals = application.NavigationProxy.ModalStack;
-                Page root = modals.Count > 0 ? modals[modals.Count - 1] : application.MainPage;
+                Page root = TopModal() ?? application.MainPage;
                 var navigation = root as NavigationPage;
                 Page leaf = navigation != null ? navigation.CurrentPage : root;
                 if (navigation != null && hooked.Add(navigation))
