@@ -116,13 +116,13 @@ namespace Xamarin.Forms.Platform.Android
                 Finish();
                 return;
             }
-            var modals = application.NavigationProxy.ModalStack;
-            Page top = modals.Count > 0 ? modals[modals.Count - 1] : application.MainPage;
+            Page modal = PageTracker.TopModal(application);
+            Page top = modal ?? application.MainPage;
             if (top != null && top.SendBackButtonPressed())
             {
                 return;
             }
-            if (modals.Count > 0)
+            if (modal != null)
             {
                 application.NavigationProxy.PopModalAsync();
                 return;

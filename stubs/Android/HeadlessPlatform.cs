@@ -374,15 +374,16 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        // The app works on several threads where Android has one UI thread, so the modal stack can
-        // shrink between its count and its last item: then it is read again.
-        static Page TopModal()
+        // The top modal page, or null. The app works on several threads where Android has one UI
+        // thread, so the modal stack can shrink between its count and its last item: then it is read
+        // again.
+        internal static Page TopModal(Application app)
         {
             while (true)
             {
                 try
                 {
-                    IReadOnlyList<Page> modals = application.NavigationProxy.ModalStack;
+                    IReadOnlyList<Page> modals = app.NavigationProxy.ModalStack;
                     return modals.Count > 0 ? modals[modals.Count - 1] : null;
                 }
                 catch (ArgumentOutOfRangeException)
@@ -399,7 +400,7 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     return;
                 }
-                Page root = TopModal() ?? application.MainPage;
+                Page root = TopModal(application) ?? application.MainPage;
                 var navigation = root as NavigationPage;
                 Page leaf = navigation != null ? navigation.CurrentPage : root;
                 if (navigation != null && hooked.Add(navigation))
