@@ -85,7 +85,8 @@ namespace Java.Interop
 
             public Channels Channels { get; }
 
-            public readonly Dictionary<string, Channel> Opened = new Dictionary<string, Channel>();
+            // The granted channel, once it has been asked for.
+            public Channel Opened;
         }
 
         internal sealed class Channels
@@ -149,16 +150,15 @@ namespace Java.Interop
                     string uniqueName = (string)args[0];
                     if (uniqueName == client.Grant)
                     {
-                        Channel channel;
-                        lock (client.Opened)
+                        lock (client)
                         {
-                            if (!client.Opened.TryGetValue(uniqueName, out channel))
+                            if (client.Opened == null)
                             {
-                                channel = client.Opened[uniqueName] = new Channel { Client = client, Room = TwilioChatService.RoomNamed(uniqueName) };
-                                channel.Messages = new Messages { Channel = channel };
+                                client.Opened = new Channel { Client = client, Room = TwilioChatService.RoomNamed(uniqueName) };
+                                client.Opened.Messages = new Messages { Channel = client.Opened };
                             }
                         }
-                        JavaRuntime.CallBack(args[1], OnSuccess, ResultSignature, channel);
+                        JavaRuntime.CallBack(args[1], OnSuccess, ResultSignature, client.Opened);
                     }
                     return null;
                 },
