@@ -151,9 +151,7 @@ namespace Almetec.Tests
         public void GuestOrderingIsSentToTheRegistrationPortalOfTheProgram()
         {
             app.LaunchNew();
-            AndroidHost.CurrentPage.FindByName<Button>("guestButton").SendClicked();
-            Ui.WaitForPage<BeltsListPage>();
-            Ui.CloseModals();
+            Ui.ContinueAsGuest();
             Ui.Navigation.PushAsync(new EventPage()).Wait();
             var page = Ui.WaitForPage<EventPage>();
             Assert.True(AndroidHost.WaitFor(() => Shown(page).Count() == 4));

@@ -85,11 +85,8 @@ namespace Almetec.Tests
         {
             app.LaunchNew();
             Ui.Dialogs.ConfirmAnswer = config => false;
-            AndroidHost.CurrentPage.FindByName<Button>("guestButton").SendClicked();
-
             // The guest sees the one free program, which opens at once.
-            var belts = Ui.WaitForPage<BeltsListPage>();
-            Ui.CloseModals();
+            var belts = Ui.ContinueAsGuest();
             Ui.TapRow(belts.FindByName<ListView>("template1"), Ui.Belts(belts).First(b => !b.isfree));
 
             Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("Registration required!")));

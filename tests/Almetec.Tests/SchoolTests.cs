@@ -44,10 +44,7 @@ namespace Almetec.Tests
                 app.LaunchNew();
                 if (asGuest)
                 {
-                    AndroidHost.CurrentPage.FindByName<Button>("guestButton").SendClicked();
-                    var belts = Ui.WaitForPage<BeltsListPage>();
-                    Ui.CloseModals();
-                    Ui.TapMenuTile(belts, "checkin");
+                    Ui.TapMenuTile(Ui.ContinueAsGuest(), "checkin");
                 }
                 else
                 {

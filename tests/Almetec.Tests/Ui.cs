@@ -98,6 +98,18 @@ namespace Almetec.Tests
         }
 
         /// <summary>
+        /// "Continue as guest" on the login page: the one free program opens at once, with its tour
+        /// closed.
+        /// </summary>
+        public static BeltsListPage ContinueAsGuest()
+        {
+            AndroidHost.CurrentPage.FindByName<Button>("guestButton").SendClicked();
+            var belts = WaitForPage<BeltsListPage>();
+            CloseModals();
+            return belts;
+        }
+
+        /// <summary>
         /// Skips the details form that an account without a name or phone is asked to fill in.
         /// </summary>
         public static void SkipDetailsForm()
