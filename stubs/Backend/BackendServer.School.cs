@@ -251,7 +251,6 @@ namespace Almetec.Backend
             var user = store.FindUser(Q(q, "userId"));
             var other = store.FindUser(Q(q, "otherUserId"));
             if (user == null || other == null) return TextStatus("Unknown user", 404);
-            if (user == other) return TextStatus("A one-to-one group needs two users", 400);
             return Json(ToDto(store, store.DirectChatGroup(user, other, program.AppId), user));
         }
 

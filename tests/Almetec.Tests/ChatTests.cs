@@ -157,6 +157,27 @@ namespace Almetec.Tests
         }
 
         [Fact]
+        public void TappingAMemberOpensTheChatWithThem()
+        {
+            var store = BackendServer.GetStore(app.Backend);
+            Ui.Press(OpenGroup(OpenChatGroups(), "Kids Program Parents"), "Members");
+            var members = Ui.WaitForPage<UsersInChatGroup>();
+            var list = (ListView)members.Content;
+            var users = list.ItemsSource.Cast<ChatUser>().ToList();
+
+            Ui.TapRow(list, users.Single(u => u.Email == "sam@example.com"));
+            var withSam = Ui.WaitForPage<MainChatPage>();
+            Assert.Equal("Chat with sam@example.com", withSam.Title);
+            Assert.Equal(new[] { "jane@example.com", "sam@example.com" }, store.ChatGroups.Single(g => g.UniqueName == "school1142-app501-direct-4711-4712").Members);
+
+            Ui.Navigation.PopAsync(false);
+            Ui.TapRow(Assert.IsType<ListView>(Ui.WaitForPage<UsersInChatGroup>().Content), users.Single(u => u.Email == "jane@example.com"));
+            var withSelf = Ui.WaitForPage<MainChatPage>();
+            Assert.Equal("Chat with jane@example.com", withSelf.Title);
+            Assert.Equal(new[] { "jane@example.com" }, store.ChatGroups.Single(g => g.UniqueName == "school1142-app501-direct-4711-4711").Members);
+        }
+
+        [Fact]
         public void TurningAGroupsAlertsOffReachesTheServer()
         {
             var store = BackendServer.GetStore(app.Backend);
