@@ -31,7 +31,7 @@ namespace Almetec.Backend
             app.MapGet("/api/A1/StartBudoCast", (HttpRequest req) => StartBroadcast(req, store));
             // E26 chat access token for a channel, for a holder of an E25 bearer token.
             app.MapGet("/token", (HttpRequest req) => ChatToken(req.Query, store));
-            // E29 the user's chat groups; E30 the one-to-one group of two users; E31 push opt-in.
+            // E29 the user's chat groups; E30 the one-to-one group of two users (of one, asked for oneself); E31 push opt-in.
             app.MapGet(ApiPrefix + "/GetChatGroups", (HttpRequest req) => GetChatGroups(req.Query, store));
             app.MapGet(ApiPrefix + "/GetChatGroup", (HttpRequest req) => GetChatGroup(req.Query, store));
             app.MapGet(ApiPrefix + "/UpdateChatNotification", (HttpRequest req) => UpdateChatNotification(req.Query, store));
