@@ -171,7 +171,8 @@ namespace Almetec.Tests
             Assert.Equal(new[] { "jane@example.com", "sam@example.com" }, store.ChatGroups.Single(g => g.UniqueName == "school1142-app501-direct-4711-4712").Members);
 
             Ui.Navigation.PopAsync(false);
-            Ui.TapRow(Assert.IsType<ListView>(Ui.WaitForPage<UsersInChatGroup>().Content), users.Single(u => u.Email == "jane@example.com"));
+            Assert.Same(members, Ui.WaitForPage<UsersInChatGroup>());
+            Ui.TapRow(list, users.Single(u => u.Email == "jane@example.com"));
             var withSelf = Ui.WaitForPage<MainChatPage>();
             Assert.Equal("Chat with jane@example.com", withSelf.Title);
             Assert.Equal(new[] { "jane@example.com" }, store.ChatGroups.Single(g => g.UniqueName == "school1142-app501-direct-4711-4711").Members);
