@@ -191,6 +191,11 @@ namespace Twilio.IPMessaging {
 				// the local reference.
 				return global::Java.Lang.Object.GetObject<global::Twilio.IPMessaging.IChannelListener> (JNIEnv.CallObjectMethod (Handle, id_getListener), global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
+			set {
+				if (id_setListener_Lcom_twilio_ipmessaging_ChannelListener_ == IntPtr.Zero)
+					id_setListener_Lcom_twilio_ipmessaging_ChannelListener_ = JNIEnv.GetMethodID (class_ref, "setListener", "(Lcom/twilio/ipmessaging/ChannelListener;)V");
+				JNIEnv.CallVoidMethod (Handle, id_setListener_Lcom_twilio_ipmessaging_ChannelListener_, new JValue (value));
+			}
 		}
 
 		static Delegate cb_getMembers;

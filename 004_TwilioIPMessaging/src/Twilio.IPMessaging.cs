@@ -281,14 +281,18 @@ namespace Twilio.IPMessaging
 		IntPtr id_getListener;
 		IntPtr id_setListener_Lcom_twilio_ipmessaging_IPMessagingClientListener_;
 		/// <summary>
-		/// Only the getter calls into Java here. The setter method ID field is declared alongside
-		/// it.
+		/// Both the getter and the setter call into Java, each through its own cached method ID.
 		/// </summary>
 		public global::Twilio.IPMessaging.IPMessagingClientListener Listener {
 			get {
 				if (id_getListener == IntPtr.Zero)
 					id_getListener = JNIEnv.GetMethodID (class_ref, "getListener", "()Lcom/twilio/ipmessaging/IPMessagingClientListener;");
 				return global::Java.Lang.Object.GetObject<global::Twilio.IPMessaging.IPMessagingClientListener> (JNIEnv.CallObjectMethod (Handle, id_getListener), JniHandleOwnership.TransferLocalRef);
+			}
+			set {
+				if (id_setListener_Lcom_twilio_ipmessaging_IPMessagingClientListener_ == IntPtr.Zero)
+					id_setListener_Lcom_twilio_ipmessaging_IPMessagingClientListener_ = JNIEnv.GetMethodID (class_ref, "setListener", "(Lcom/twilio/ipmessaging/IPMessagingClientListener;)V");
+				JNIEnv.CallVoidMethod (Handle, id_setListener_Lcom_twilio_ipmessaging_IPMessagingClientListener_, new JValue (value));
 			}
 		}
 

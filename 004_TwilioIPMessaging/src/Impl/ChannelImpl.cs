@@ -150,6 +150,19 @@ namespace Twilio.IPMessaging.Impl {
 				} finally {
 				}
 			}
+			[global::Android.Runtime.Register ("setListener", "(Lcom/twilio/ipmessaging/ChannelListener;)V", "GetSetListener_Lcom_twilio_ipmessaging_ChannelListener_Handler")]
+			set {
+				if (id_setListener_Lcom_twilio_ipmessaging_ChannelListener_ == IntPtr.Zero)
+					id_setListener_Lcom_twilio_ipmessaging_ChannelListener_ = JNIEnv.GetMethodID (class_ref, "setListener", "(Lcom/twilio/ipmessaging/ChannelListener;)V");
+				try {
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setListener_Lcom_twilio_ipmessaging_ChannelListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setListener", "(Lcom/twilio/ipmessaging/ChannelListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_setListener_Lcom_twilio_ipmessaging_ChannelListener_;
