@@ -33,9 +33,9 @@ namespace Almetec
         public string ProfileAddEditDelete_Url => Api_Version + "/SaveUpdaeStudentProfile?profileid=";
         public string RemoveProfile_Url => Api_Version + "/RemoveProfile?profileid=";
 
-        public static string TwilioServiceUrl = "http://chatservice.example/token?identity={0}&device={1}&channelId={2}&token={3}";
-        public static string TwilioServiceChatHistory = "http://chatservice.example/ChatHistoryV2?device={0}&userId={1}&channelId={2}";
-        public static string DeleteChatMsg = "http://chatservice.example/ChatHistoryV2/DeleteMsg?serviceSid={0}&channelSid={1}&msgSid={2}";
+        public static string TwilioServiceUrl = "https://chatservice.example/token?identity={0}&device={1}&channelId={2}&token={3}";
+        public static string TwilioServiceChatHistory = "https://chatservice.example/ChatHistoryV2?device={0}&userId={1}&channelId={2}";
+        public static string DeleteChatMsg = "https://chatservice.example/ChatHistoryV2/DeleteMsg?serviceSid={0}&channelSid={1}&msgSid={2}";
         
         public static string StartBudoCast = "https://appapi.example/api/A1/StartBudoCast?schoolId={0}&appId={1}&LiveCastUrl={2}&notification={3}";
 

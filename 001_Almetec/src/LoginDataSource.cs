@@ -92,9 +92,14 @@ namespace Almetec
                         {
                             var serviceUri1 = $"{App.CurrentConfiguration.SchoolsEndpoint}?SearchCriteria=&schoolId={SingletonBase<PersistantData>.Current.SelectedAppId}";
                             resultData = await CommonUtility.GetApiContentAsync(serviceUri1);
-                            responseContent = await resultData.Content.ReadAsStringAsync();
-                            singleData = JsonConvert.DeserializeObject<SchoolsRootSingle>(responseContent);
-                            data.AllSchools.school.Add(singleData.AllSchools.school);
+                            // A failed school request leaves the list empty.
+                            if (resultData?.IsSuccessStatusCode == true)
+                            {
+                                responseContent = await resultData.Content.ReadAsStringAsync();
+                                singleData = JsonConvert.DeserializeObject<SchoolsRootSingle>(responseContent);
+                                if (singleData?.AllSchools?.school != null)
+                                    data.AllSchools.school.Add(singleData.AllSchools.school);
+                            }
                         }
                     }
                 }

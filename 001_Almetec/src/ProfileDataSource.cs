@@ -52,7 +52,7 @@ namespace Almetec
         {
             var jsonResponseString = string.Empty;
             var userId= SingletonBase<PersistantData>.Current.UserProfileId;
-            var response = await CommonUtility.PostAsyncContent( this.profileUpdateImageUrl+ "?StudentId=" + SingletonBase<PersistantData>.Current.UserProfileId +
+            var response = await CommonUtility.PostAsyncContent( this.profileUpdateImageUrl+ "?StudentId=" + StudentId +
                           "&FullName=" + EncodeQueryValue(FullName) + "&LoginId=" + EncodeQueryValue(LoginId) + "&BeltName=" + EncodeQueryValue(BeltName) + "&isAdult=" + (isAdult ? "A" : "K") + "&CurrentIcon=" + CurrentIcon + "&ProfileUrl=" + EncodeQueryValue(ProfileUrl), null);
 
             if (response.IsSuccessStatusCode)

@@ -67,9 +67,9 @@ namespace Almetec
                                         // Starts as the school background, and is replaced only
                                         // when a matching video is found.
                                         var backgroundImage = allSchools?.school?.backgroundimage;
-                                        // The curriculum and belts are not null-checked here,
-                                        // unlike skills, skill items and videos further down.
-                                        foreach (Beltitem belt in allSchools.school.app.curriculum.belts)
+                                        // An app that could not be read has no belts to search,
+                                        // so the asset is not found.
+                                        foreach (Beltitem belt in allSchools?.school?.app?.curriculum?.belts ?? new Beltitem[0])
                                         {
                                             if (belt.skills != null)
                                             {
@@ -367,7 +367,7 @@ namespace Almetec
                                 Skillitem foundasset = null;
 
                                         var backgroundImage = allSchools?.school?.backgroundimage;
-                                        foreach (Beltitem belt in allSchools.school.app.curriculum.belts)
+                                        foreach (Beltitem belt in allSchools?.school?.app?.curriculum?.belts ?? new Beltitem[0])
                                         {
                                             if (belt.skills != null)
                                             {

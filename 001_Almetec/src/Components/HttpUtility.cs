@@ -130,8 +130,8 @@ namespace Almetec.Components
 				}
 
 				string name;
-				// A pair without "=" gets a null name and its whole text as the value, which
-				// Dictionary.Add rejects with an exception.
+				// A pair without "=" (a bare flag, or the empty text after a trailing "&") gets a
+				// null name and is not added.
 				if (valuePos == -1)
 				{
 					name = null;
@@ -156,7 +156,8 @@ namespace Almetec.Components
 
 				// Add throws on a repeated name, so "a=1&a=2" fails rather than keeping either
 				// value.
-				result.Add(name, value);
+				if (name != null)
+					result.Add(name, value);
 				if (namePos == -1)
 					break;
 			}

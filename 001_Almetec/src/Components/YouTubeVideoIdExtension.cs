@@ -163,18 +163,20 @@ namespace Almetec.Components
         /// </summary>
         public static VideoSource Convert(string videoId)
         {
-            string vidId = "";
-            // A leading '=' at index 0 does not count as a query value.
-            if (videoId.IndexOf("=", StringComparison.Ordinal) > 0)
+            // A plain id, with neither a "v=" value nor a '/', is used as it is.
+            string vidId = videoId;
+            // A leading "v=" at index 0 does not count as a query value.
+            if (videoId.IndexOf("v=", StringComparison.Ordinal) > 0)
             {
-                // Takes the text after the first '=', e.g. "watch?v=abc" gives "abc".
-                vidId = videoId.Split('=')[1];
+                // Takes the "v" value up to the next '&', e.g. "watch?v=abc&t=10" gives "abc".
+                vidId = videoId.Split(new[] { "v=" }, StringSplitOptions.None)[1].Split('&')[0];
 
             }
             else if (videoId.IndexOf("/", StringComparison.Ordinal) >= 0)
             {
-                // Without '=', the last path segment is the id, e.g. "youtu.be/abc" gives "abc".
-                vidId = videoId.Split('/').Last();
+                // Without "v=", the last path segment before any query is the id, e.g.
+                // "youtu.be/abc?t=10" gives "abc".
+                vidId = videoId.Split('?')[0].Split('/').Last();
             }
             // The service provider is passed as null because ProvideValue never reads it.
             return (new YouTubeVideoIdExtension() { VideoId = vidId }).ProvideValue(null) as VideoSource;

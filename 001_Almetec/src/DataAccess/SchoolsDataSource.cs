@@ -107,7 +107,7 @@ namespace Almetec.DataAccess
 
             var requestUri = String.Empty;
             if (ClientConfiguration.SchoolId != 0)
-                requestUri = schoolsUri + "?schoolId=" + ClientConfiguration.SchoolId + "&userid=" + userAccount?.Username;
+                requestUri = schoolsUri + "?schoolId=" + ClientConfiguration.SchoolId + "&userid=" + userAccount?.Properties["user_id"];
             else if (userAccount != null && userAccount.Properties["user_id"] != "")
                 requestUri = App.CurrentConfiguration.SchoolsEndpoint + "?userid=" + userAccount.Properties["user_id"];
             else
@@ -154,9 +154,8 @@ namespace Almetec.DataAccess
             // available or parsing fails.
             Models.AlmetecRoot appValue = new Models.AlmetecRoot();
             PersistantData.Current.SelectedAppId = appId;
-			// Requires a stored UserAccount with a user_id property; an empty id falls back to the
-			// guest user name.
-			var userName = PersistantData.Current.UserAccount.Properties["user_id"];
+			// No stored UserAccount, or an empty user_id, falls back to the guest user name.
+			var userName = PersistantData.Current.UserAccount?.Properties["user_id"];
             if (String.IsNullOrEmpty(userName))
             {
 				userName = ClientConfiguration.GuestUserName;
@@ -171,7 +170,8 @@ namespace Almetec.DataAccess
 				// The clearCache query value is the bool's text, "True" or "False".
 				HttpResponseMessage response = await CommonUtility.GetApiContentAsync(appUri + appId + "&userId=" + userName + "&clearCache=" +  newContent);
 				string resp = await response.Content.ReadAsStringAsync();
-				xmlString = resp;
+				// An error answer is not XML for the school; the cached text is kept instead.
+				xmlString = response.IsSuccessStatusCode ? resp : xmlString;
 
 				//if incoming xml content string is not null or empty then clear cache
 				if (!String.IsNullOrEmpty(xmlString))

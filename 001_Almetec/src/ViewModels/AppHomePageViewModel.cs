@@ -43,7 +43,9 @@ namespace Almetec.ViewModels
             set
             {
                 SetProperty(ref _searchText, value);
-                SearchSchools();
+                // Text typed before the schools have loaded has no list to filter yet.
+                if (AllSchools != null && FilteredAllSchools != null)
+                    SearchSchools();
             }
         }
 
@@ -58,7 +60,9 @@ namespace Almetec.ViewModels
             get { return _appBackgroundImage; }
             set
             {
-                if (value != null && string.IsNullOrEmpty(value.ToString())) AppBackgroundImage = GetDefaultBackground;
+                // An empty image takes the default. Null is kept: AppHomePage sets it to clear the
+                // last school's image before the next one loads.
+                if (value != null && string.IsNullOrEmpty(value)) value = GetDefaultBackground;
                 SetProperty(ref _appBackgroundImage, value);
                 SchoolBussinessLogic.Current.SchoolBackgroundImage = value;
 
@@ -72,32 +76,32 @@ namespace Almetec.ViewModels
             {
                 if (SearchText.Length > 1)
                 {
-                    var nameMatches = AllSchools.Where(g => g.AppName.ToLower().Contains(_searchText.ToLower()));
+                    var nameMatches = AllSchools.Where(g => g.AppName?.ToLower().Contains(_searchText.ToLower()) == true);
                     FilteredAllSchools.Clear();
                     foreach (var item in nameMatches)
                     {
                         FilteredAllSchools.Add(item);
                     }
 
-                    var zipMatches = AllSchools.Where(g => g.Zipcode.ToLower().Contains(_searchText.ToLower()));
+                    var zipMatches = AllSchools.Where(g => g.Zipcode?.ToLower().Contains(_searchText.ToLower()) == true);
                     foreach (var school in zipMatches)
                     {
                         if (FilteredAllSchools.FirstOrDefault(g => g.AppId == school.AppId) == null) FilteredAllSchools.Add(school);
                     }
 
-                    var cityMatches = AllSchools.Where(g => g.City.ToLower().Contains(_searchText.ToLower()));
+                    var cityMatches = AllSchools.Where(g => g.City?.ToLower().Contains(_searchText.ToLower()) == true);
                     foreach (var school in cityMatches)
                     {
                         if (FilteredAllSchools.FirstOrDefault(g => g.AppId == school.AppId) == null) FilteredAllSchools.Add(school);
                     }
 
-                    var schoolMatches = AllSchools.Where(g => g.SchoolName.ToLower().Contains(_searchText.ToLower()));
+                    var schoolMatches = AllSchools.Where(g => g.SchoolName?.ToLower().Contains(_searchText.ToLower()) == true);
                     foreach (var school in schoolMatches)
                     {
                         if (FilteredAllSchools.FirstOrDefault(g => g.AppId == school.AppId) == null) FilteredAllSchools.Add(school);
                     }
 
-                    var stateMatches = AllSchools.Where(g => g.State.ToLower().Contains(_searchText.ToLower()));
+                    var stateMatches = AllSchools.Where(g => g.State?.ToLower().Contains(_searchText.ToLower()) == true);
                     foreach (var school in stateMatches)
                     {
                         if (FilteredAllSchools.FirstOrDefault(g => g.AppId == school.AppId) == null) FilteredAllSchools.Add(school);
@@ -158,8 +162,9 @@ namespace Almetec.ViewModels
                     {
                         if (school.SchoolName != null) school.SchoolName = school.SchoolName.Transform(To.LowerCase, To.TitleCase);
                         if (school.State != null) school.State = school.State.Transform(To.LowerCase, To.TitleCase);
-                        if (school.BackgroundImage != null) await Task.Run(() => {
-                            school.BackGrndImg = ImageSource.FromUri(new Uri(school.BackgroundImage));
+                        // A missing or malformed image address leaves the school without a picture.
+                        if (Uri.TryCreate(school.BackgroundImage, UriKind.Absolute, out Uri backgroundUri)) await Task.Run(() => {
+                            school.BackGrndImg = ImageSource.FromUri(backgroundUri);
                         });
                         FilteredallSchools.Add(school);
                     }

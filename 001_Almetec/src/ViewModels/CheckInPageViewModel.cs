@@ -3,6 +3,7 @@ using Almetec.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -74,7 +75,7 @@ namespace Almetec.ViewModels
             // computed in unit 'M'.
             foreach (var item in App.SelectedSchoolApp.app.Locations.Location)
             {
-                if (CommonUtility.DistanceBetween(App.location.Latitude, App.location.Longitude, Convert.ToDouble(item.Lat), Convert.ToDouble(item.Lon), 'M') <= Convert.ToDouble(item.CheckinRadius))
+                if (CommonUtility.DistanceBetween(App.location.Latitude, App.location.Longitude, Convert.ToDouble(item.Lat, CultureInfo.InvariantCulture), Convert.ToDouble(item.Lon, CultureInfo.InvariantCulture), 'M') <= Convert.ToDouble(item.CheckinRadius, CultureInfo.InvariantCulture))
                 {
                     foreach (var timing in App.SelectedSchoolApp.app.Timings.Timing)
                     {
@@ -94,9 +95,9 @@ namespace Almetec.ViewModels
                             // window that crosses midnight never matches.
                             if (currentTime > startTime && currentTime < endTime)
                             {
-                                // The day is matched against the day name for the current culture,
-                                // so timing.Day must use the same language and spelling.
-                                if (classday == DateTime.Now.ToString("dddd"))
+                                // The day is matched against the English day name, the language of
+                                // the timing data, whatever the device's culture.
+                                if (classday == DateTime.Now.ToString("dddd", CultureInfo.InvariantCulture))
                                 {
                                     count = count + 1;
                                     classlocationCollection.Add(item);
@@ -107,7 +108,7 @@ namespace Almetec.ViewModels
                             }
                             else
                             {
-                                if (classday == DateTime.Now.ToString("dddd"))
+                                if (classday == DateTime.Now.ToString("dddd", CultureInfo.InvariantCulture))
                                 {
                                     // This text is built but not used later in this method.
                                     availableClassesForTimeString += "Check into " + item.ClassName + " available between " + startTime + " and " + endTime + "\n";

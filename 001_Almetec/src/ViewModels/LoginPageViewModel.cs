@@ -128,8 +128,7 @@ namespace Almetec.ViewModels
                         await SingletonBase<PersistantData>.Current.SaveSettings("UserName", UserName).ConfigureAwait(false);
                         await SingletonBase<PersistantData>.Current.SaveSettings("PasswordPIN", Password).ConfigureAwait(false);                       
                     }
-                    else if (loginResponse.Item1 != null && loginResponse.Item1.AllSchools != null && loginResponse.Item1.AllSchools.school != null 
-                        && loginResponse.Item1.AllSchools.school.Count != 0)
+                    else if (loginResponse.Item1?.AllSchools?.school == null)
                     {
                         ErrorText = "Something went wrong. Please try again later";
                     }

@@ -214,9 +214,7 @@ namespace Almetec.ViewModels
                     {
 
                         SingletonBase<PersistantData>.Current.DeleteSettings("UserProfile");
-                        // This save is not awaited, so the method can return before the new
-                        // profile is stored.
-                        SingletonBase<PersistantData>.Current.SaveSettings("UserProfile", profiles);
+                        await SingletonBase<PersistantData>.Current.SaveSettings("UserProfile", profiles);
                     }
 
                 }

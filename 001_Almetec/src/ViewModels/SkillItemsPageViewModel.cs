@@ -24,8 +24,7 @@ namespace Almetec.ViewModels
             {
                 SetProperty(ref _selectedSkills, value);
                 ObservableCollection<Skillitem> SkillItemsList = new ObservableCollection<Skillitem>();
-                // A null skill item list leaves SkillItems at its previous value. A null skill
-                // itself throws.
+                // A null skill item list gives an empty SkillItems. A null skill itself throws.
                 if (_selectedSkills.skillitem != null)
                 {
                     foreach (var item in _selectedSkills.skillitem.Reverse())
@@ -37,8 +36,8 @@ namespace Almetec.ViewModels
                         SkillItemsList.Add(item);
                         
                     }
-                    SkillItems = SkillItemsList;
                 }
+                SkillItems = SkillItemsList;
             }
         }
         ObservableCollection<Skillitem> _skillItems;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 using Acr.UserDialogs;
 
@@ -515,9 +516,11 @@ namespace Almetec.Views
 			}
             else
 			{
-				// On failure the page stays open so the user can retry. This message is also a
-				// loading mask that this method does not hide.
+				// On failure the page stays open so the user can retry. The message shows for a
+				// second and is then hidden.
 				UserDialogs.Instance.ShowLoading("Failed to Saved Log. Please try again after some time", MaskType.Clear);
+				await Task.Delay(1000);
+				UserDialogs.Instance.HideLoading();
             }
         }
     }

@@ -98,8 +98,8 @@ namespace Almetec.Views
         {
             double height=0;
             // The filler row takes 1.1 star units per missing activity so the table keeps its
-            // overall height; 3 activities give 1.1 * 5 = 5.5, and 8 or more give 0 or less.
-            height = 1.1 * (8 - (SchoolsDataSource.Current.Activities.Count));
+            // overall height; 3 activities give 1.1 * 5 = 5.5, and 8 or more give 0.
+            height = Math.Max(0, 1.1 * (8 - (SchoolsDataSource.Current.Activities.Count)));
             dummyRow.Height = new GridLength(height, GridUnitType.Star);
         }
 

@@ -201,6 +201,7 @@ namespace Almetec.Views
                                 }
                             };
 
+                            UserDialogs.Instance.Toast(toastConfig);
                             UserDialogs.Instance.Confirm(confirmConfig);
                             return;
                         }
@@ -219,6 +220,7 @@ namespace Almetec.Views
         {
             Device.BeginInvokeOnMainThread(async () =>
             {
+                isConnected = CommonUtility.IsConnectedToInternet();
                 await LoadDataAsync();
             });
         }
@@ -439,8 +441,8 @@ namespace Almetec.Views
                 alert.OkText = "Retry";
                 alert.Title = "Connection Failure";
                 alert.Message = "You are not connectd to the internet";
-                // Retry reruns the whole load on the main thread. isConnected is read once in the
-                // constructor, though, so a retry does not see a newer connection state.
+                // Retry reruns the whole load on the main thread, after reading the connection
+                // state again.
                 alert.OnAction += RetryAction;
                 UserDialogs.Instance.Alert(alert);
             }
@@ -470,8 +472,8 @@ namespace Almetec.Views
             (this.BindingContext as AppHomePageViewModel).SelectedSchool = allSchoolSchool;
             (this.BindingContext as AppHomePageViewModel).AppBackgroundImage = null;
 
-            // The flag is set when loading the app data throws. The user account is then dropped
-            // and this page is popped. The checks below still run on that path.
+            // The flag is set when loading the app data throws. The user account is then dropped,
+            // this page is popped, and nothing below runs.
             bool networkConnect = false;
             try
             {
@@ -487,6 +489,7 @@ namespace Almetec.Views
                 SingletonBase<PersistantData>.Current.UserAccount = null;
                 UserDialogs.Instance.HideLoading();
                 await Navigation.PopAsync();
+                return;
             }
             // Onboarding is shown only on the very first launch of the installed app, and only
             // while the App-level first-launch flag is still set.
@@ -549,10 +552,7 @@ namespace Almetec.Views
                             }
                             else if ((this.BindingContext as AppHomePageViewModel).SelectedApp.school.app.LandingPage == "SocialMediaFeed")
                             {
-                                // Passing "IsGuest = false" assigns false to this page's IsGuest
-                                // field and then passes false. After this call the page treats the
-                                // user as a non-guest for later taps and appearances.
-                                await Navigation.PushAsync(new SocialMedia((this.BindingContext as AppHomePageViewModel).SelectedSchool, (this.BindingContext as AppHomePageViewModel).SelectedApp, IsGuest = false));
+                                await Navigation.PushAsync(new SocialMedia((this.BindingContext as AppHomePageViewModel).SelectedSchool, (this.BindingContext as AppHomePageViewModel).SelectedApp, IsGuest));
                             }
                             else
                             {

@@ -130,9 +130,9 @@ namespace Almetec.Views
             {
                 var selSkill = e.SelectedItem as Skills;
 
-                // skillitem[0] is read whenever skillitem is not null, so an empty skillitem list
-                // throws here. A null pagelink is not equal to "", so it does not raise the alert.
-                if (selSkill.skillitem == null || (selSkill != null && selSkill.skillitem[0].videos.Count() == 0))
+                // An empty skillitem list counts as no videos. A null pagelink is not equal to "",
+                // so it does not raise the alert.
+                if (selSkill.skillitem == null || (selSkill != null && (selSkill.skillitem.FirstOrDefault()?.videos?.Count() ?? 0) == 0))
                 {
                     if (selSkill.pagelink == "")
                     {
@@ -150,7 +150,7 @@ namespace Almetec.Views
                     }
                 }
 
-                if ((selSkill.skillitem == null || (selSkill != null && selSkill.skillitem[0].videos.Count() == 0)) && selSkill.pagelink != "")
+                if ((selSkill.skillitem == null || (selSkill != null && (selSkill.skillitem.FirstOrDefault()?.videos?.Count() ?? 0) == 0)) && selSkill.pagelink != "")
                 {
                     (sender as ListView).SelectedItem = null;
 
@@ -159,7 +159,7 @@ namespace Almetec.Views
                     beltItemsListView.IsVisible = false;
                     await Navigation.PushAsync(new CommonWebPage(selSkill.pagelink, ""), App.IsAnimationEnabled);
                 }
-                else if ((selSkill.skillitem != null || (selSkill != null && selSkill.skillitem[0].videos.Count() != 0)) && selSkill.pagelink == "")
+                else if ((selSkill.skillitem != null || (selSkill != null && selSkill.skillitem[0].videos.Count() != 0)) && string.IsNullOrEmpty(selSkill.pagelink))
                 {
                     (sender as ListView).SelectedItem = null;
 

@@ -168,7 +168,7 @@ namespace Almetec.Views
                     // registration link.
                     if ((monthlyPrice > 0 || yearlyPrice > 0) && Device.RuntimePlatform == Device.iOS)
                     {
-                        new ToastConfig("Please contact your school admin to get access to all content");
+                        UserDialogs.Instance.Toast(new ToastConfig("Please contact your school admin to get access to all content"));
 
                         var confirmConfig = new ConfirmConfig
                         {
@@ -467,7 +467,7 @@ namespace Almetec.Views
                     double.TryParse(selApp.school?.app?.YearlyPrice.ToString(), out yearlyPrice);
                     if ((monthlyPrice > 0 || yearlyPrice > 0) && Device.RuntimePlatform == Device.iOS)
                     {
-                        new ToastConfig("Please contact your school admin to get access to all content");
+                        UserDialogs.Instance.Toast(new ToastConfig("Please contact your school admin to get access to all content"));
 
                         var confirmConfig = new ConfirmConfig
                         {

@@ -27,8 +27,9 @@ namespace Almetec.Views
 				DependencyService.Get<IAnalyticsService>().TrackPageView(this.Navigation.NavigationStack.Last()?.Title);
 			}
 
-			// Runs on every appearance and never clears wrapLayout, so each return to this page
-			// appends another full set of belt images.
+			// Runs on every appearance, so wrapLayout is cleared first and holds one set of belt
+			// images.
+			this.wrapLayout.Children.Clear();
 			foreach (var belt in SingletonBase<SchoolsDataSource>.Current.BeltItems)
 			{
 				var img = new Image()

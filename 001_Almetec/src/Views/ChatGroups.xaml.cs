@@ -76,6 +76,7 @@ namespace Almetec.Views
             // Connects to the group's channel with the stored auth token; the chat page opens only
             // if this returns true.
             var messaging = await twilioMessenger.InitializeAsync(e.SelectedItem as Models.ChatGroup,account.Properties["auth_token"]);
+            IsBusy = false;
             if (messaging)
             {
                 UserDialogs.Instance.HideLoading();

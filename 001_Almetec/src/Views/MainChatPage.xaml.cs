@@ -17,6 +17,7 @@ namespace Almetec.Views
         MainChatViewModel vm;
         private ITwilioMessenger twilioMessenger;
         ChatGroup ChatGroup;
+        System.Collections.Specialized.NotifyCollectionChangedEventHandler messagesChanged;
         public bool IsLoading;
         /// <summary>
         /// Builds the chat page for one group; connected tells it whether the channel was already
@@ -55,7 +56,7 @@ namespace Almetec.Views
                 {
                     Title = ChatGroup.GroupName;
                 }
-                else if(ChatGroup.UsersInTheGroup[0]?.Email != SingletonBase<PersistantData>.Current.UserAccount.Properties["user_id"])
+                else if(ChatGroup.UsersInTheGroup[0] != null && ChatGroup.UsersInTheGroup[0].Email != SingletonBase<PersistantData>.Current.UserAccount.Properties["user_id"])
                 {
                     Title = $"Chat with {ChatGroup.UsersInTheGroup[0].Email}";
                 }
@@ -77,10 +78,10 @@ namespace Almetec.Views
             vm.InitializeMock(chatGroup.UniqueName);
             
             NavigationPage.SetBackButtonTitle(this, "");
-            // Scrolls to the newest message whenever the shared message collection changes; the
-            // index comes from vm.Messages.Count, so the two collections must stay the same
-            // length.
-            App.Messages.CollectionChanged += (sender, e) =>
+            // Scrolls to the newest message whenever the shared message collection changes, while
+            // the page is shown; the index comes from vm.Messages.Count, so the two collections
+            // must stay the same length.
+            messagesChanged = (sender, e) =>
             {
                 if (App.Messages.Count>0)
                 {
@@ -191,6 +192,7 @@ namespace Almetec.Views
             base.OnAppearing();
 
             App.CurrentPageName = "mainchatpage";
+            App.Messages.CollectionChanged += messagesChanged;
 
             // Jumps to the newest message each time the page shows.
             if (App.Messages.Count > 0)
@@ -210,6 +212,7 @@ namespace Almetec.Views
         {
             base.OnDisappearing();
             App.CurrentPageName = "";
+            App.Messages.CollectionChanged -= messagesChanged;
         }
 
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 using Acr.UserDialogs;
 using Almetec.DataAccess;
@@ -76,8 +77,7 @@ namespace Almetec.Views
 			UserDialogs.Instance.HideLoading();
 			if(isAdded)
 			{
-				// HideLoading is called right after each message, so these texts may only flash
-				// briefly.
+				// HideLoading is called right after this message, so it may only flash briefly.
 				UserDialogs.Instance.ShowLoading("Profile Added successfully",MaskType.Clear);
 				Device.BeginInvokeOnMainThread(async()=>
 				{
@@ -89,6 +89,7 @@ namespace Almetec.Views
 			else
 			{
 				UserDialogs.Instance.ShowLoading("Duplicate Profile Name. Please try different name",MaskType.Clear);
+				await Task.Delay(1000);
 				UserDialogs.Instance.HideLoading();
 			}
 		}

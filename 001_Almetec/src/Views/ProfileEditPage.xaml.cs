@@ -48,12 +48,6 @@ namespace Almetec.Views
                 }
                 else
                 {
-                    if (block_blob != null)
-                    {
-                        block_blob = azure_container.GetBlockBlobReference(image_filename);
-                        if (block_blob != null)
-                            await block_blob.DeleteAsync();
-                    }
                     imageFile = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions
                     {
                         PhotoSize = PhotoSize.Medium,
@@ -65,9 +59,18 @@ namespace Almetec.Views
                     {
                         return;
                     }
+                    // The picture uploaded by an earlier pick is deleted only once a new one is
+                    // picked, so a cancelled pick keeps the image that ProfileUrl names.
+                    if (block_blob != null)
+                    {
+                        block_blob = azure_container.GetBlockBlobReference(image_filename);
+                        if (block_blob != null)
+                            await block_blob.DeleteAsync();
+                    }
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        imageFile.GetStream().CopyTo(ms);
+                        using (var stream = imageFile.GetStream())
+                            stream.CopyTo(ms);
                         this.imageArray = ms.ToArray();
                     }
                     image.IsVisible = true;
@@ -85,6 +88,7 @@ namespace Almetec.Views
             }
             catch(Exception oEx)
 			{
+                UserDialogs.Instance.HideLoading();
             }
         }
         async Task<string> UploadMediaToBlob(byte[] data_array)
@@ -138,11 +142,13 @@ namespace Almetec.Views
                 {
                     UserDialogs.Instance.ShowLoading("Fail to delete Profile. Please try again later", MaskType.Clear);
                 }
+                await Task.Delay(1000);
                 UserDialogs.Instance.HideLoading();
             }
             else
             {
                 UserDialogs.Instance.ShowLoading("Select Profile", MaskType.Clear);
+                await Task.Delay(1000);
                 UserDialogs.Instance.HideLoading();
             }
         }

@@ -61,7 +61,7 @@ namespace Almetec.Views
         /// <summary>
         /// Built once per page instance and reused for every register attempt.
         /// </summary>
-        private readonly Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+        private readonly Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
         AllSchoolsSchool _selectedSchool;
         async void Terms_Clicked(object sender, EventArgs e)
         {
@@ -96,9 +96,7 @@ namespace Almetec.Views
                     rm.Pin = password.Text;
                     rm.AppCode = appCode.Text;
                     rm.FullName = fullName.Text;
-                    // rm.AppId is read here before it is assigned below, so the call receives
-                    // whatever RegisterModel starts with, not the selected school's AppId.
-                    var result = await SingletonBase<LoginDataSource>.Current.ValidateUserAsync(userName.Text, WebUtility.UrlEncode(password.Text),rm.AppId, appCode.Text);
+                    var result = await SingletonBase<LoginDataSource>.Current.ValidateUserAsync(userName.Text, WebUtility.UrlEncode(password.Text),_selectedSchool.AppId, appCode.Text);
 
                     rm.RegStatus = result;
                     AllSchoolsSchool selectedSchool = null;

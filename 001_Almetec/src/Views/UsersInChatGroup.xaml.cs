@@ -31,21 +31,32 @@ namespace Almetec.Views
                 var otherAddress = (e.SelectedItem as ChatUser).Email;
                 _ = (e.SelectedItem as ChatUser).Email;
 
-                // The loading notice stays up until the messenger finishes, and both branches
-                // below hide it, so a failed connection leaves no notice over the page.
+                // The loading notice stays up until the messenger finishes, and every path below
+                // hides it, so a failed connection leaves no notice over the page.
                 UserDialogs.Instance.ShowLoading("Connecting to " + (otherAddress), null);
                 IsBusy = true;
-                var chatGroup = await SingletonBase<ChatDataSource>.Current.GetChatGroupAsync(otherAddress);
-                // The chat page opens only once the messenger accepts the group and the signed-in
-                // user's auth_token.
-                if (await twilioMessenger.InitializeAsync(chatGroup, account.Properties["auth_token"]))
+                try
                 {
-                    UserDialogs.Instance.HideLoading();
-                    await Navigation.PushAsync(new MainChatPage(otherAddress, chatGroup, true));
+                    var chatGroup = await SingletonBase<ChatDataSource>.Current.GetChatGroupAsync(otherAddress);
+                    // The chat page opens only once the messenger accepts the group and the signed-in
+                    // user's auth_token.
+                    if (await twilioMessenger.InitializeAsync(chatGroup, account.Properties["auth_token"]))
+                    {
+                        UserDialogs.Instance.HideLoading();
+                        await Navigation.PushAsync(new MainChatPage(otherAddress, chatGroup, true));
+                    }
+                    else
+                    {
+                        UserDialogs.Instance.HideLoading();
+                    }
                 }
-                else
+                catch (Exception)
                 {
                     UserDialogs.Instance.HideLoading();
+                }
+                finally
+                {
+                    IsBusy = false;
                 }
             }
 

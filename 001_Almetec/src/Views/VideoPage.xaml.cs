@@ -72,7 +72,8 @@ namespace Almetec.Views
 		{
 			base.OnAppearing();
 			App.CurrentPageName="videopage";
-			this.pdfView.IsVisible=false;
+			// Only a page that the constructor gave a PDF keeps the PDF view shown.
+			this.pdfView.IsVisible=this.pdfView.Uri!=null;
 			if(this.Navigation.NavigationStack.Count>0)
 			{
 				DependencyService.Get<Dependency.IAnalyticsService>().TrackPageView(this.Navigation.NavigationStack.Last()?.Title);

@@ -267,7 +267,7 @@ namespace Almetec.Views
                 vedioPlayer.Pause();
 
                 // On Android, PDFs open in the in-app PDF view. Elsewhere they open as a web page.
-                if (this.assetType == "pdf" || this.videoUrl.Contains(".pdf"))
+                if (this.assetType == "pdf" || selectedVedioUrl.Contains(".pdf"))
                 {
                     string filename = (e.SelectedItem as Models.Video).name;
                     if (Device.RuntimePlatform == Device.Android)
@@ -283,7 +283,7 @@ namespace Almetec.Views
                 {
                     // Any previous audio is stopped before the new URL plays, so two tracks never
                     // overlap.
-                    if ((this.assetType == "audio" || this.videoUrl.Contains("mp3")) && Xamarin.Forms.Device.RuntimePlatform == Device.Android)
+                    if ((this.assetType == "audio" || selectedVedioUrl.Contains("mp3")) && Xamarin.Forms.Device.RuntimePlatform == Device.Android)
                     {
                         this.videoUrl = selectedVedioUrl;
                         this.vedioPlayer.Source = null;
@@ -300,7 +300,7 @@ namespace Almetec.Views
                             // Setting CurrentVedioUrl on the view model is what changes the bound
                             // player Source. The size fields only resize the player to the new
                             // thumbnail's ratio.
-                            if (CommonUtility.ValidateVideoUrl(this.videoUrl))
+                            if (CommonUtility.ValidateVideoUrl(selectedVedioUrl))
                             {
                                 this.videoUrl = selectedVedioUrl;
                                 this.imgSize = CommonUtility.DeterminRatio((e.SelectedItem as Models.Video).thumbnail);

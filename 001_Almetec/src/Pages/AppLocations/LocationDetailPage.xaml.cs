@@ -60,10 +60,10 @@ namespace Almetec.Pages.AppLocations
 				tabItem2Layout.BackgroundColor = Color.FromHex("#ffffff");
 				if (AppLocation.AddressLine1 != "" && AppLocation.City != "")
 				{
-					// Spaces become '+' for the query string. Only AddressLine1 and AddressLine2
-					// are joined, with no separator, and City is not included: "1 Main St" and
-					// "Apt 2" give "1+Main+St" followed by "Apt+2".
-					queryAddress = string.Format("{0}{1}", AppLocation.AddressLine1.Replace(" ", "+"), AppLocation.AddressLine2.Replace(" ", "+"));
+					// Spaces become '+' for the query string. AddressLine1, AddressLine2 and City
+					// are joined with '+': "1 Main St", "Apt 2" and "Springfield" give
+					// "1+Main+St+Apt+2+Springfield".
+					queryAddress = string.Format("{0}+{1}+{2}", AppLocation.AddressLine1.Replace(" ", "+"), AppLocation.AddressLine2?.Replace(" ", "+"), AppLocation.City.Replace(" ", "+"));
 				}
 				else if (AppLocation.AddressLine1 != "" && AppLocation.City == "")
 				{
@@ -177,8 +177,8 @@ namespace Almetec.Pages.AppLocations
 					Label = AppLocation.AddressLine1,
 					Address = AppLocation.AddressLine1
 				};
-				// Runs on every appearance, so returning to this page adds another pin at the same
-				// spot.
+				// Runs on every appearance, so the pin from an earlier appearance is removed first.
+				MyMap.Pins.Clear();
 				MyMap.Pins.Add(pin);
 			}
 			catch (Exception)

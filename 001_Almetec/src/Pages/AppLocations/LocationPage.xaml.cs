@@ -42,9 +42,9 @@ namespace Almetec.Pages.AppLocations
 			if (string.IsNullOrEmpty(e.NewTextValue))
 				listView.ItemsSource = locationPageViewModel.SchoolLocations;
 			else
-				listView.ItemsSource = locationPageViewModel.SchoolLocations.Where(i => ((!string.IsNullOrEmpty(i.City.ToLower()) && i.City.ToLower().Contains(e.NewTextValue.ToLower())) ||
-														(!string.IsNullOrEmpty(i.State.ToLower()) && i.State.ToLower().Contains(e.NewTextValue.ToLower())) ||
-														(!string.IsNullOrEmpty(i.LocationName.ToLower()) && i.LocationName.ToLower().Contains(e.NewTextValue.ToLower())) ||
+				listView.ItemsSource = locationPageViewModel.SchoolLocations.Where(i => ((!string.IsNullOrEmpty(i.City) && i.City.ToLower().Contains(e.NewTextValue.ToLower())) ||
+														(!string.IsNullOrEmpty(i.State) && i.State.ToLower().Contains(e.NewTextValue.ToLower())) ||
+														(!string.IsNullOrEmpty(i.LocationName) && i.LocationName.ToLower().Contains(e.NewTextValue.ToLower())) ||
 														(!string.IsNullOrEmpty(i.Zip) && i.Zip.Contains(e.NewTextValue.ToLower()))));
 			listView.EndRefresh();
 		}

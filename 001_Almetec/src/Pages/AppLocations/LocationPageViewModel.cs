@@ -68,7 +68,7 @@ namespace Almetec.Pages.AppLocations
 			}
 			else
 			{
-				await DisplayAlert("else", eventlist.StatusCode.ToString(), "Ok");
+				await Application.Current.MainPage.DisplayAlert("else", eventlist.StatusCode.ToString(), "Ok");
 			}
 		}
 	}

@@ -62,9 +62,10 @@ namespace Almetec.Pages.Events
             {
                 Command = new Command(() =>
                 {
-                    // Spaces become '+' for the query string. The two address parts are joined
-                    // with no separator, and platforms other than iOS and Android do nothing.
-                    var geoQueryText = $"{Event.Address1.Replace(" ", "+")}{Event.Address2.Replace(" ", "+")}";
+                    // The two address parts are joined with a space and encoded for the query
+                    // string, so '&', '#' and '?' stay in the address. Platforms other than iOS
+                    // and Android do nothing.
+                    var geoQueryText = System.Net.WebUtility.UrlEncode($"{Event.Address1} {Event.Address2}");
                     switch (Device.RuntimePlatform)
                     {
                         case Device.iOS:

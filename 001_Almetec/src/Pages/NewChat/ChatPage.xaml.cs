@@ -145,10 +145,11 @@ namespace Almetec.Pages.NewChat
             };
 
             // This fallback runs after the back action is set up, and that action reads url when
-            // it runs, so back also goes to the fallback.
+            // it runs, so back also goes to the fallback, as does the custom back image.
             if(string.IsNullOrEmpty(url))
             {
                 url = "https://chat.example/Home/Contactus";
+                chatUrl = url;
             }
 
             webview.Uri = url;

@@ -306,7 +306,7 @@ namespace Almetec.Pages.Settings
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            LoginUserName.Text = SingletonBase<PersistantData>.Current.UserAccount.Properties["user_id"] ;
+            LoginUserName.Text = SingletonBase<PersistantData>.Current.UserAccount?.Properties["user_id"] ;
             App.CurrentPageName = "settingspage";
             try
             {
