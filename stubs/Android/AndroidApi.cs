@@ -695,6 +695,12 @@ namespace Android.Webkit
         }
     }
 
+    // Marks a method that page scripts may call on an object added with AddJavascriptInterface.
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class JavascriptInterfaceAttribute : Attribute
+    {
+    }
+
     // Loads nothing: it records what it was asked to load and run.
     public class WebView : Android.Views.ViewGroup
     {
@@ -729,8 +735,17 @@ namespace Android.Webkit
         {
         }
 
+        // The objects that page scripts reach by name, as AddJavascriptInterface hands them in.
+        public Dictionary<string, Java.Lang.Object> JavascriptInterfaces { get; } = new Dictionary<string, Java.Lang.Object>();
+
+        public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
+        {
+            JavascriptInterfaces[interfaceName] = obj;
+        }
+
         public void RemoveJavascriptInterface(string name)
         {
+            JavascriptInterfaces.Remove(name);
         }
 
         public bool IsStopped { get; private set; }

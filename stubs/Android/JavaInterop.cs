@@ -11,6 +11,18 @@ namespace Java.Interop
     {
     }
 
+    // Names the Java method that a managed method is exported as.
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+
     public struct JniObjectReference
     {
         public JniObjectReference(IntPtr handle)

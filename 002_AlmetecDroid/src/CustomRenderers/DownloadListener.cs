@@ -29,7 +29,7 @@ namespace Almetec.Droid.CustomRenderers
                     request.SetTitle(URLUtil.GuessFileName(url, contentDisposition, mimetype));
                     request.AllowScanningByMediaScanner();
                     request.SetNotificationVisibility(global::Android.App.DownloadVisibility.VisibleNotifyCompleted);
-                    request.SetDestinationInExternalPublicDir(global::Android.OS.Environment.DirectoryDownloads, ".pdf");
+                    request.SetDestinationInExternalPublicDir(global::Android.OS.Environment.DirectoryDownloads, URLUtil.GuessFileName(url, contentDisposition, mimetype));
 
                     var dm = (global::Android.App.DownloadManager)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetSystemService(global::Android.Content.Context.DownloadService);
                     dm.Enqueue(request);

@@ -14,7 +14,7 @@ namespace Almetec.Droid.CustomRenderers
 {
     public class HybridWebViewRenderer : WebViewRenderer
     {
-        const string JavaScriptFunction = "function invokeCSharpAction(data){jsBridge.invokeAction(data);}";
+        internal const string JavaScriptFunction = "function invokeCSharpAction(data){jsBridge.invokeAction(data);}";
 
         public HybridWebViewRenderer(Context context) : base(context)
         {
@@ -59,6 +59,7 @@ namespace Almetec.Droid.CustomRenderers
                     Control.RemoveJavascriptInterface("jsBridge");
                     
                 }
+                Control.AddJavascriptInterface(new JSBridge(this), "jsBridge");
                 InjectJS(JavaScriptFunction);
                 if (e.NewElement != null)
                 {
@@ -85,6 +86,28 @@ namespace Almetec.Droid.CustomRenderers
             {
                 Control.LoadUrl(string.Format("javascript: {0}", script));
             }
+        }
+    }
+
+    /// <summary>
+    /// The page's jsBridge object: invokeAction hands the page's data to the HybridWebView's
+    /// registered action.
+    /// </summary>
+    public class JSBridge : Java.Lang.Object
+    {
+        readonly WeakReference<HybridWebViewRenderer> hybridWebViewRenderer;
+
+        public JSBridge(HybridWebViewRenderer hybridRenderer)
+        {
+            hybridWebViewRenderer = new WeakReference<HybridWebViewRenderer>(hybridRenderer);
+        }
+
+        [JavascriptInterface]
+        [Export("invokeAction")]
+        public void InvokeAction(string data)
+        {
+            if (hybridWebViewRenderer.TryGetTarget(out var hybridRenderer))
+                (hybridRenderer.Element as HybridWebView)?.InvokeAction(data);
         }
     }
 }

@@ -55,6 +55,8 @@ namespace Almetec.Droid.CustomRenderers
         public override void OnPageFinished(Android.Webkit.WebView view, string url)
         {
             base.OnPageFinished(view, url);
+            // A loaded page starts without the bridge function, so it is defined again for it.
+            view.EvaluateJavascript(HybridWebViewRenderer.JavaScriptFunction, null);
             view.ClearCache(true);
         }
 

@@ -5,6 +5,7 @@ using Almetec.Models;
 using Com.Twilio.Chat;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Twilio.Common;
 using Twilio.IPMessaging;
@@ -183,7 +184,7 @@ namespace Almetec.Droid.Helpers
                 MessageAddedOld.Invoke(new ChatMessage { IsIncoming = true, MessageDateTime = DateTime.Parse(message.DateCreated), Text = "I am here", AttachementUrl = message.MessageBody.Replace("attach:", string.Empty) });
                 return;
             }
-            MessageAddedOld.Invoke(new ChatMessage { IsIncoming = true, MessageDateTime = DateTime.Parse(message.DateCreated), Text = message.MessageBody.Split('|')[0], ProfileId = message.MessageBody.Split('|')[1], FromUser= message?.MessageBody?.Split('|')[2] });
+            MessageAddedOld.Invoke(new ChatMessage { IsIncoming = true, MessageDateTime = DateTime.Parse(message.DateCreated), Text = message.MessageBody.Split('|')[0], ProfileId = message.MessageBody.Split('|').ElementAtOrDefault(1), FromUser= message?.MessageBody?.Split('|').ElementAtOrDefault(2) });
         }
 
         public void OnMessageDeleted(Com.Twilio.Chat.Message message)
