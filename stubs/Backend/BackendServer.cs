@@ -192,11 +192,8 @@ namespace Almetec.Backend
                 // E02: 0 = the e-mail is taken; else 1 = free program or trial, 2 = paid program.
                 if (store.FindUser(Q(q, "username")) != null) return Text("0");
                 var program = store.FindProgram(QInt(q, "appId") ?? 0) ?? store.FindProgramByCode(Q(q, "appCode"));
-                bool continueFree = program != null
-                    ? program.IsFree || program.TrialDays > 0
-                    // The app always sends appId=0 here: decide by what the school offers.
-                    : store.School.Programs.Any(p => p.IsFree || p.TrialDays > 0);
-                return Text(continueFree ? "1" : "2");
+                if (program == null) return TextStatus("Unknown program " + Q(q, "appId"), 404);
+                return Text(program.IsFree || program.TrialDays > 0 ? "1" : "2");
             }
 
             // E01: member (or guest) login; the programs of the account in that school.

@@ -154,6 +154,10 @@ namespace Almetec.Tests
             sam.Send("See you at practice|profile2.png|Sam");
             var messages = (IEnumerable<ChatMessage>)chat.FindByName<ListView>("MessagesListView").ItemsSource;
             Assert.True(AndroidHost.WaitFor(() => messages.Any(m => m.IsIncoming && m.Text == "See you at practice" && m.FromUser == "Sam")));
+
+            // A message from a client that adds no profile or sender is shown as it is.
+            sam.Send("On my way");
+            Assert.True(AndroidHost.WaitFor(() => messages.Any(m => m.IsIncoming && m.Text == "On my way")));
         }
 
         [Fact]
@@ -176,6 +180,23 @@ namespace Almetec.Tests
             var withSelf = Ui.WaitForPage<MainChatPage>();
             Assert.Equal("Chat with jane@example.com", withSelf.Title);
             Assert.Equal(new[] { "jane@example.com" }, store.ChatGroups.Single(g => g.UniqueName == "school1142-app501-direct-4711-4711").Members);
+
+            // A member the server no longer knows gets no chat; the list stays usable.
+            Ui.Navigation.PopAsync(false);
+            Assert.Same(members, Ui.WaitForPage<UsersInChatGroup>());
+            var sam = store.FindUser("sam@example.com");
+            sam.UserName = "sam.left@example.com";
+            try
+            {
+                Ui.TapRow(list, users.Single(u => u.Email == "sam@example.com"));
+                Assert.True(AndroidHost.WaitFor(() => !members.IsBusy && !Ui.Dialogs.IsLoading));
+                Assert.Contains("Connecting to sam@example.com", Ui.Dialogs.LoadingTitles);
+                Assert.Same(members, Ui.Navigation.NavigationStack.Last());
+            }
+            finally
+            {
+                sam.UserName = "sam@example.com";
+            }
         }
 
         [Fact]

@@ -47,13 +47,14 @@ namespace Almetec.Tests
         [Fact]
         public void NewEmailRegistersAndCanThenLogIn()
         {
-            var form = FillIn("newkid@example.com", "New Kid", "4321");
+            // A top-level domain of more than three letters is a valid address too.
+            var form = FillIn("newkid@example.school", "New Kid", "4321");
             Ui.Press(form, "Register");
             Ui.Press(Ui.WaitForPage<RegisterSetpTwo>(), "Continue");
 
             Assert.True(AndroidHost.WaitFor(() => Ui.Navigation.NavigationStack.Count == 1));
-            Assert.Contains(Xamarin.Auth.AccountStore.Create().FindAccountsForService(ClientConfiguration.SchoolName), a => a.Username == "newkid@example.com");
-            Ui.LogIn("newkid@example.com", "4321");
+            Assert.Contains(Xamarin.Auth.AccountStore.Create().FindAccountsForService(ClientConfiguration.SchoolName), a => a.Username == "newkid@example.school");
+            Ui.LogIn("newkid@example.school", "4321");
             // A new account has no phone yet, so the details form asks for it first.
             Ui.SkipDetailsForm();
             var programs = Ui.WaitForPrograms().FindByName<ListView>("appListView").ItemsSource.Cast<AllSchoolsSchool>();
