@@ -88,7 +88,9 @@ namespace Almetec.Tests
             var profiles = OpenProfiles();
             var add = AddProfile(profiles, "Janie Doe", "janie", "9876");
 
-            Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.LoadingTitles.Contains("Duplicate Profile Name. Please try different name")));
+            // The message stays up long enough to be read, and is then taken down.
+            Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.IsLoading && Ui.Dialogs.LoadingTitle == "Duplicate Profile Name. Please try different name"));
+            Assert.True(AndroidHost.WaitFor(() => !Ui.Dialogs.IsLoading));
             Assert.Same(add, Ui.Navigation.NavigationStack.Last());
         }
 
@@ -119,6 +121,11 @@ namespace Almetec.Tests
             Ui.Press(edit, "Upload picture");
             var viewModel = (ProfileEditPageViewModel)edit.BindingContext;
             Assert.True(AndroidHost.WaitFor(() => !string.IsNullOrEmpty(viewModel.ProfileUrl)));
+            // A second pick that is cancelled keeps the uploaded picture.
+            var firstPick = CrossMedia.Current.LastPickOptions;
+            CrossMedia.Current.NextPickedPhotoPath = null;
+            Ui.Press(edit, "Upload picture");
+            Assert.True(AndroidHost.WaitFor(() => CrossMedia.Current.LastPickOptions != firstPick));
             Ui.Press(edit, "Save");
 
             Assert.True(AndroidHost.WaitFor(() => PersistantData.Current.UserProfile.Contains("avatarid2=" + viewModel.ProfileUrl)));
