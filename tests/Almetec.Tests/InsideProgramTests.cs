@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Xml.Linq;
+using Almetec.Backend;
 using Almetec.Host;
 using Almetec.Models;
 using Almetec.ViewModels;
@@ -54,6 +56,43 @@ namespace Almetec.Tests
             // Leaving the player stops Android's audio through IAudio.
             Ui.Navigation.PopAsync().Wait();
             Ui.WaitForPage<SkillItemsPage>();
+        }
+
+        [Fact]
+        public void TappedVideoPlaysAfterABrokenLinkOrAnAudioClip()
+        {
+            var readyStance = BackendServer.GetStore(app.Backend).FindProgram(501).Document.Descendants("skillitem").Single(i => (string)i.Attribute("name") == "Ready stance");
+            var saved = new XElement(readyStance);
+            readyStance.Element("videos").ReplaceWith(XElement.Parse(
+                "<videos>" +
+                "<video><id>1005</id><name>Broken link</name><desc></desc><url>media.example/curriculum/1005.mp4</url><thumbnail></thumbnail><AssetType>video</AssetType><IsExternal>false</IsExternal></video>" +
+                "<video><id>1006</id><name>Ready stance drill</name><desc></desc><url>https://media.example/curriculum/1006.mp4</url><thumbnail></thumbnail><AssetType>video</AssetType><IsExternal>false</IsExternal></video>" +
+                "<video><id>1007</id><name>Counting</name><desc></desc><url>https://media.example/curriculum/1007.mp3</url><thumbnail></thumbnail><AssetType>audio</AssetType><IsExternal>false</IsExternal></video>" +
+                "</videos>"));
+            try
+            {
+                var belts = OpenKidsProgram();
+                var white = Ui.Belts(belts).Single(b => b.name == "White Belt");
+                Ui.TapRow(belts.FindByName<ListView>("template1"), white);
+                var items = OpenSkill(Ui.WaitForPage<BeltItemDetailsPage>(), white.skills.First());
+                var item = white.skills.First().skillitem.First();
+                Ui.TapRow(items.FindByName<ListView>("template1"), item);
+                var page = Ui.WaitForPage<VideoPlayerPage>();
+                var player = page.FindByName<VideoPlayer>("vedioPlayer");
+                var list = page.FindByName<ListView>("vedioListView");
+
+                Ui.TapRow(list, item.videos[1]);
+                Assert.True(AndroidHost.WaitFor(() => (player.Source as UriVideoSource)?.Uri == item.videos[1].url));
+
+                Ui.TapRow(list, item.videos[2]);
+                Assert.True(AndroidHost.WaitFor(() => !player.IsVisible));
+                Ui.TapRow(list, item.videos[1]);
+                Assert.True(AndroidHost.WaitFor(() => player.IsVisible && (player.Source as UriVideoSource)?.Uri == item.videos[1].url));
+            }
+            finally
+            {
+                readyStance.ReplaceWith(saved);
+            }
         }
 
         [Fact]

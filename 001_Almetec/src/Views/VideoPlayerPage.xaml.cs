@@ -299,10 +299,13 @@ namespace Almetec.Views
                         {
                             // Setting CurrentVedioUrl on the view model is what changes the bound
                             // player Source. The size fields only resize the player to the new
-                            // thumbnail's ratio.
+                            // thumbnail's ratio. An audio clip before this one hid the player and
+                            // set its Source by hand, which drops the binding, so both come back.
                             if (CommonUtility.ValidateVideoUrl(selectedVedioUrl))
                             {
                                 this.videoUrl = selectedVedioUrl;
+                                vedioPlayer.IsVisible = true;
+                                vedioPlayer.SetBinding(FormsVideoLibrary.VideoPlayer.SourceProperty, nameof(VideoPlayerPageViewModel.CurrentVedioUrl));
                                 this.imgSize = CommonUtility.DeterminRatio((e.SelectedItem as Models.Video).thumbnail);
                                 vedioListView.IsVisible = true;
                                 vedioPlayer.WidthRequest = Application.Current.MainPage.Width;
