@@ -66,18 +66,18 @@ namespace Almetec.Backend
         private static IResult GetSchoolLocations(IQueryCollection q, BackendStore store)
         {
             if (store.FindProgram(QInt(q, "appId") ?? 0) == null) return TextStatus("Unknown program " + Q(q, "appId"), 404);
-            // Names, city and state are searched by the app and must not be null.
+            // Name, city and state go out as stored: a location may leave them out (null).
             var list = store.Locations.Select(l => new LocationRecord
             {
                 Id = l.Id,
-                LocationName = l.LocationName ?? "",
+                LocationName = l.LocationName,
                 Description = l.Description ?? "",
                 AddressLine1 = l.AddressLine1 ?? "",
                 AddressLine2 = l.AddressLine2 ?? "",
                 LocationIcon = l.LocationIcon ?? "",
                 LocationImage = l.LocationImage ?? "",
-                City = l.City ?? "",
-                State = l.State ?? "",
+                City = l.City,
+                State = l.State,
                 Zip = l.Zip ?? "",
                 Latitude = l.Latitude,
                 Longitude = l.Longitude,

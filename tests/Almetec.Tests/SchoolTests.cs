@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Almetec.Backend;
@@ -25,7 +26,8 @@ namespace Almetec.Tests
 
         /// <summary>
         /// Jane (or a guest), standing at the given place, opens the kids program's check-in, while
-        /// the school holds its kids class today from one minute past midnight to 23:58.
+        /// the school holds its kids class today from one minute past midnight to 23:58. The school's
+        /// timings name the day in English.
         /// </summary>
         private CheckIn OpenCheckInAt(double latitude, double longitude, Action<CheckIn> use, bool asGuest = false)
         {
@@ -35,7 +37,7 @@ namespace Almetec.Tests
             location.SetAttributeValue("startTime", "00:01");
             location.SetAttributeValue("endTime", "23:58");
             var timing = app501.Element("timings").Element("timing");
-            timing.SetAttributeValue("day", DateTime.Now.ToString("dddd"));
+            timing.SetAttributeValue("day", DateTime.Now.ToString("dddd", CultureInfo.InvariantCulture));
             timing.SetAttributeValue("earlyCheckin", "0");
             timing.SetAttributeValue("lateCheckin", "0");
             try
@@ -81,13 +83,23 @@ namespace Almetec.Tests
             });
 
             int checkins = store.Checkins.Count;
-            OpenCheckInAt(39.7820, -89.6505, page =>
+            // The guest's phone is set to German; the class is offered all the same.
+            var (culture, threadCulture) = (CultureInfo.CurrentCulture, CultureInfo.DefaultThreadCurrentCulture);
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                var buttons = page.FindByName<ListView>("CheckinButtonsList");
-                Assert.True(AndroidHost.WaitFor(() => buttons.IsVisible));
-                Ui.PressInRow(buttons, ((CheckInPageViewModel)page.BindingContext).ClassesForCheckin.Single());
-                Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("Check in is available to registered users!.")));
-            }, asGuest: true);
+                OpenCheckInAt(39.7820, -89.6505, page =>
+                {
+                    var buttons = page.FindByName<ListView>("CheckinButtonsList");
+                    Assert.True(AndroidHost.WaitFor(() => buttons.IsVisible));
+                    Ui.PressInRow(buttons, ((CheckInPageViewModel)page.BindingContext).ClassesForCheckin.Single());
+                    Assert.True(AndroidHost.WaitFor(() => Ui.Dialogs.Shown.Contains("Check in is available to registered users!.")));
+                }, asGuest: true);
+            }
+            finally
+            {
+                (CultureInfo.CurrentCulture, CultureInfo.DefaultThreadCurrentCulture) = (culture, threadCulture);
+            }
             Assert.Equal(checkins, store.Checkins.Count);
         }
 
@@ -127,12 +139,22 @@ namespace Almetec.Tests
             app.LaunchNew();
             Ui.LogIn("jane@example.com", "1234");
             var feed = Ui.OpenProgram<SocialMedia>(Ui.WaitForPrograms(), "Adult Program");
-            Ui.Tap(feed.FindByName<StackLayout>("tabItem4Layout"));
-
-            var page = Ui.WaitForPage<LocationPage>();
-            var locations = page.FindByName<ListView>("listView");
-            Assert.True(AndroidHost.WaitFor(() => locations.ItemsSource?.Cast<object>().Count() == 3));
-            page.FindByName<SearchBar>("searchBar").Text = "madison";
+            // A location with no state given does not stop the search.
+            var downtown = BackendServer.GetStore(app.Backend).Locations.Single(l => l.LocationName == "Downtown Center");
+            downtown.State = null;
+            ListView locations;
+            try
+            {
+                Ui.Tap(feed.FindByName<StackLayout>("tabItem4Layout"));
+                var page = Ui.WaitForPage<LocationPage>();
+                locations = page.FindByName<ListView>("listView");
+                Assert.True(AndroidHost.WaitFor(() => locations.ItemsSource?.Cast<object>().Count() == 3));
+                page.FindByName<SearchBar>("searchBar").Text = "madison";
+            }
+            finally
+            {
+                downtown.State = "OH";
+            }
             var lakeside = Assert.Single(locations.ItemsSource.Cast<AppLocation>());
             Assert.Equal("Lakeside Studio", lakeside.LocationName);
 
@@ -141,6 +163,12 @@ namespace Almetec.Tests
             int calls = CrossMessaging.Current.PhoneDialer.Calls.Count;
             Ui.Tap(detail.FindByName<StackLayout>("tabItem1Layout"));
             Assert.Equal(lakeside.PhoneNumber, CrossMessaging.Current.PhoneDialer.Calls.Skip(calls).Single().Number);
+
+            // Directions lead to both address lines and the city.
+            int opened = Launcher.Opened.Count;
+            Ui.Tap(detail.FindByName<StackLayout>("tabItem2Layout"));
+            Assert.True(AndroidHost.WaitFor(() => Launcher.Opened.Count > opened));
+            Assert.Equal("http://maps.google.com/?daddr=25+Lake+Road+Suite+4+Madison", Launcher.Opened.Skip(opened).Single().OriginalString);
         }
     }
 }
