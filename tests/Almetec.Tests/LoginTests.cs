@@ -1,4 +1,5 @@
 using System.Linq;
+using Almetec.Backend;
 using Almetec.Host;
 using Almetec.Models;
 using Almetec.Views;
@@ -20,11 +21,22 @@ namespace Almetec.Tests
         [Fact]
         public void SeededUserLogsInAndSeesExactlyTheirPrograms()
         {
-            app.LaunchNew();
-            Ui.LogIn("jane@example.com", "1234");
+            // A program whose background is not a web address is listed all the same.
+            var kids = BackendServer.GetStore(app.Backend).FindProgram(501);
+            var background = kids.BackgroundImage;
+            kids.BackgroundImage = "kids background.jpg";
+            try
+            {
+                app.LaunchNew();
+                Ui.LogIn("jane@example.com", "1234");
 
-            var programs = Ui.WaitForPrograms().FindByName<ListView>("appListView").ItemsSource.Cast<AllSchoolsSchool>();
-            Assert.Equal(new[] { "Kids Program", "Adult Program" }, programs.Select(p => p.AppName));
+                var programs = Ui.WaitForPrograms().FindByName<ListView>("appListView").ItemsSource.Cast<AllSchoolsSchool>();
+                Assert.Equal(new[] { "Kids Program", "Adult Program" }, programs.Select(p => p.AppName));
+            }
+            finally
+            {
+                kids.BackgroundImage = background;
+            }
         }
 
         [Fact]

@@ -42,6 +42,21 @@ namespace Almetec.Tests
             app.Restart();
             Ui.WaitForPage<BeltsListPage>();
             Assert.Equal("Kids Program", App.SelectedSchoolApp.app.name);
+
+            // When the server cannot send the program, it opens from the copy kept at the last open.
+            Ui.Navigation.PopAsync().Wait();
+            var kids = BackendServer.GetStore(app.Backend).FindProgram(501);
+            var curriculum = kids.Document;
+            kids.Document = null;
+            try
+            {
+                belts = Ui.OpenProgram(Ui.WaitForPrograms(), "Kids Program");
+                Assert.Equal(new[] { "Orange Belt", "Yellow Belt", "White Belt" }, Ui.Belts(belts).Select(b => b.name));
+            }
+            finally
+            {
+                kids.Document = curriculum;
+            }
         }
 
         [Fact]
