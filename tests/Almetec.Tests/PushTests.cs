@@ -38,6 +38,14 @@ namespace Almetec.Tests
         {
             SignedIn();
 
+            // A program the server does not know has no such video: the loader goes and the login page shows.
+            OneSignal.Current.DeliverOpened(new OSNotificationOpenedResult
+            {
+                notification = Notification("New video", new Dictionary<string, object> { { "asset", "1021" }, { "appid", "999" } })
+            });
+            Ui.WaitForPage<LoginPage>();
+            Assert.False(Ui.Dialogs.IsLoading);
+
             OneSignal.Current.DeliverOpened(new OSNotificationOpenedResult
             {
                 notification = Notification("New video", new Dictionary<string, object> { { "asset", "1021" }, { "appid", "501" } })
