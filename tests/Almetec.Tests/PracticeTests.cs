@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Xml.Linq;
 using Almetec.Backend;
 using Almetec.Host;
 using Almetec.ViewModels;
@@ -60,6 +61,25 @@ namespace Almetec.Tests
             var ranks = (LeaderboardPageViewModel)board.BindingContext;
             Assert.True(AndroidHost.WaitFor(() => ranks.LeaderBoards.Count > 0));
             Assert.StartsWith("janie", ranks.LeaderBoards.First().Name, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void SchoolWithMoreThanEightActivitiesShowsTheLog()
+        {
+            var app501 = BackendServer.GetStore(app.Backend).FindProgram(501).Document.Root.Element("school").Element("app");
+            var extra = Enumerable.Range(1, 7).Select(n => new XElement("activities",
+                new XAttribute("name", "Drill " + n), new XAttribute("desc", ""), new XAttribute("target", "60"))).ToList();
+            app501.Elements("activities").Last().AddAfterSelf(extra);
+            try
+            {
+                var belts = OpenKidsProgram("jane@example.com", "1234");
+                Ui.Tap(belts.FindByName<StackLayout>("tabItem2Layout"));
+                Ui.WaitForPage<ActivityLogPage>();
+            }
+            finally
+            {
+                extra.ForEach(e => e.Remove());
+            }
         }
 
         [Fact]
