@@ -707,7 +707,11 @@ namespace Android.Webkit
         public WebView(Context context)
             : base(context)
         {
+            LastCreated = this;
         }
+
+        // The web view made last, for a test to look at.
+        public static WebView LastCreated { get; private set; }
 
         public WebSettings Settings { get; } = new WebSettings();
 

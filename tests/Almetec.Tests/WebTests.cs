@@ -72,6 +72,20 @@ namespace Almetec.Tests
 
             var chat = Ui.WaitForPage<ChatPage>();
             Assert.EndsWith("/chat", Android.Webkit.WebView.AllLoadedUrls.Last());
+
+            // The loaded page's script reaches the app through jsBridge, whose function is defined
+            // again on each loaded page.
+            var native = Android.Webkit.WebView.LastCreated;
+            Assert.Equal("function invokeCSharpAction(data){jsBridge.invokeAction(data);}", native.EvaluatedScripts.Last());
+            string received = null;
+            chat.FindByName<CustomRenders.HybridWebView>("webview").RegisterAction(data => received = data);
+            ((Droid.CustomRenderers.JSBridge)native.JavascriptInterfaces["jsBridge"]).InvokeAction("opened");
+            Assert.Equal("opened", received);
+
+            // A file the page hands over is saved in Downloads under its own name.
+            Android.Content.Context.GrantedPermissions.Add(Android.Manifest.Permission.WriteExternalStorage);
+            native.DownloadListener.OnDownloadStart("https://events.schoolportal.example/files/schedule.pdf", "Mozilla/5.0", "attachment; filename=\"Spring schedule.pdf\"", "application/pdf", 2048);
+            Assert.Equal("Spring schedule.pdf", Android.App.DownloadManager.Enqueued.Last().DestinationSubPath);
             chat.FindByName<WebView>("webview").Source = "https://events.schoolportal.example/school/1142/group/Adult%20Class?tab=1";
             var titleBar = (StackLayout)NavigationPage.GetTitleView(chat);
             Assert.Equal("Adult Class", titleBar.Children.OfType<Label>().Single().Text);
