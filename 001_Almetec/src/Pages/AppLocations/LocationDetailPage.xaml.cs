@@ -63,7 +63,7 @@ namespace Almetec.Pages.AppLocations
 					// Spaces become '+' for the query string. AddressLine1, AddressLine2 and City
 					// are joined with '+': "1 Main St", "Apt 2" and "Springfield" give
 					// "1+Main+St+Apt+2+Springfield".
-					queryAddress = string.Format("{0}+{1}+{2}", AppLocation.AddressLine1.Replace(" ", "+"), AppLocation.AddressLine2?.Replace(" ", "+"), AppLocation.City.Replace(" ", "+"));
+					queryAddress = string.Format("{0}+{1}+{2}", AppLocation.AddressLine1.Replace(" ", "+"), AppLocation.AddressLine2?.Replace(" ", "+"), AppLocation.City?.Replace(" ", "+"));
 				}
 				else if (AppLocation.AddressLine1 != "" && AppLocation.City == "")
 				{
