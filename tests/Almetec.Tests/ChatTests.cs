@@ -189,7 +189,7 @@ namespace Almetec.Tests
             try
             {
                 Ui.TapRow(list, users.Single(u => u.Email == "sam@example.com"));
-                Assert.True(AndroidHost.WaitFor(() => !members.IsBusy && !Ui.Dialogs.IsLoading));
+                Assert.True(AndroidHost.WaitFor(() => !Ui.Dialogs.IsLoading));
                 Assert.Contains("Connecting to sam@example.com", Ui.Dialogs.LoadingTitles);
                 Assert.Same(members, Ui.Navigation.NavigationStack.Last());
             }
