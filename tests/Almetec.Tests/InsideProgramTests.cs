@@ -35,14 +35,22 @@ namespace Almetec.Tests
             return Ui.WaitForPage<SkillItemsPage>();
         }
 
-        [Fact]
-        public void BeltSkillAndSkillItemLeadToTheItemsVideo()
+        /// <summary>
+        /// Jane's kids program, from its White Belt to the items of that belt's first skill.
+        /// </summary>
+        private (Skills skill, SkillItemsPage items) OpenWhiteBeltsFirstSkill()
         {
             var belts = OpenKidsProgram();
             var white = Ui.Belts(belts).Single(b => b.name == "White Belt");
             Ui.TapRow(belts.FindByName<ListView>("template1"), white);
             var skill = white.skills.First();
-            var items = OpenSkill(Ui.WaitForPage<BeltItemDetailsPage>(), skill);
+            return (skill, OpenSkill(Ui.WaitForPage<BeltItemDetailsPage>(), skill));
+        }
+
+        [Fact]
+        public void BeltSkillAndSkillItemLeadToTheItemsVideo()
+        {
+            var (skill, items) = OpenWhiteBeltsFirstSkill();
 
             // Like the belts, skill items are listed in the reverse of their stored order.
             Assert.Equal(skill.skillitem.Reverse().Select(i => i.name), ((SkillItemsPageViewModel)items.BindingContext).SkillItems.Select(i => i.name));
@@ -71,11 +79,8 @@ namespace Almetec.Tests
                 "</videos>"));
             try
             {
-                var belts = OpenKidsProgram();
-                var white = Ui.Belts(belts).Single(b => b.name == "White Belt");
-                Ui.TapRow(belts.FindByName<ListView>("template1"), white);
-                var items = OpenSkill(Ui.WaitForPage<BeltItemDetailsPage>(), white.skills.First());
-                var item = white.skills.First().skillitem.First();
+                var (skill, items) = OpenWhiteBeltsFirstSkill();
+                var item = skill.skillitem.First();
                 Ui.TapRow(items.FindByName<ListView>("template1"), item);
                 var page = Ui.WaitForPage<VideoPlayerPage>();
                 var player = page.FindByName<VideoPlayer>("vedioPlayer");
